@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class TestRigid : MonoBehaviour
+{
+    void FixedUpdate()
+    {
+    }
+}

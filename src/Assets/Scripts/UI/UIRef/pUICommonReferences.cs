@@ -1,0 +1,10 @@
+using UnityEngine;
+
+/// <summary>
+/// this reference is for dialogs which will appear over HUD and Menu
+/// </summary>
+public class pUICommonReferences : MonoBehaviour 
+{
+	public GameObject uiMainHud;
+	public GameObject uiMainHudBlastOuts;
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class eCannonHit : MonoBehaviour {
+    public float destoryTime = 3f;
+	// Use this for initialization
+	void Start () {
+        Destroy(gameObject, destoryTime);
+	}
+}

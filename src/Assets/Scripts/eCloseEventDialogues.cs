@@ -1,0 +1,13 @@
+#region Using Directives
+
+using UnityEngine;
+
+#endregion
+
+public class eCloseEventDialogues : MonoBehaviour
+{
+    void OnClick()
+    {
+        cHudDialogs.HideEventRewardsCollectDialog();
+    }
+}

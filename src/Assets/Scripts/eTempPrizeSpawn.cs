@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class eTempPrizeSpawn : MonoBehaviour
+{
+    void OnClick()
+    {
+        cSpawner.SpawnPrize();
+    }
+}

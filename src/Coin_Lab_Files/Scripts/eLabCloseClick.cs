@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class eLabCloseClick : MonoBehaviour
+{
+	void OnClick()
+	{
+		cUI.SetUI(cUI.UI.mainMenu);
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class eSpeedUpOK : MonoBehaviour
+{
+    void OnClick()
+    {
+    }
+}
