@@ -55,7 +55,7 @@ public static class cQuestData {
 
     private static void UnlockNextQuest() {
         cMasterPrefs.Instance.CurrentQuestCard = cMasterPrefs.Instance.CurrentQuestCard + 1;
-        cPool.InitializeNeededPool(cPool.POOL_IDX_QUESTCELL);
+        cPool.InitializeNeededPool((int)gConstants.TableLeagues.Jungle);
         cMasterPrefs.Instance.currentQuestCardState = ResetCardStates(cMasterPrefs.Instance.CurrentQuestCard);
         cQuest.SetQuestCardLocked(cMasterPrefs.Instance.CurrentQuestCard - 1);
         cQuest.isQuestCompleted = true;

@@ -80,7 +80,7 @@ public static class cSlot
 		slotRefs.handleAnimation.enabled = false;
 
 		// Update music when slot opens <- normal music there
-		cAudio.UpdateMusicVolumeSlotScene( isOpenCase:true );
+		cAudio.UpdateMusicVolumeSlotScene( isSlotSceneStart:true );
 		
 		// Make sure the loading screen is hidden
 		cLoadingView.Hide();
@@ -93,7 +93,7 @@ public static class cSlot
 	public static void OnClose()
 	{
 		// Update music when changing scenes
-		cAudio.UpdateMusicVolumeSlotScene( isOpenCase:false );
+		cAudio.UpdateMusicVolumeSlotScene( isSlotSceneStart:false );
 	}
 
 	public static void ShowMoreGoldBarsRequired()

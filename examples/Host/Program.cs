@@ -1,0 +1,53 @@
+// The host program: starts the server stand-in (serving the online settings file given as the argument, if any)
+// and the game, then reads commands, one a line: click NAME, wait SECONDS, quit.
+// What the screen shows is printed: each label's text as it changes, each dialog shown.
+using System;
+using System.Globalization;
+using System.IO;
+using UnityEngine;
+
+public static class Program
+{
+	public static void Main(string[] args)
+	{
+		GameServer.Start(args.Length > 0 ? File.ReadAllText(args[0]) : "");
+		Engine.LabelChanged = (label, text) => Console.WriteLine("  " + label.name + ": " + text.Replace("\n", " "));
+		Engine.ObjectShown = go =>
+		{
+			string n = go.name.ToLowerInvariant();
+			if (n.Contains("dialog") || n.Contains("dlg")) Console.WriteLine("[dialog] " + go.name);
+		};
+		World.Start();
+		World.Wait(Engine.FrameTime);
+		mmAdsManager ads = mmAdsManager.getInstance();
+		Console.WriteLine("ad switches (" + mmSDKDelegate.getInstance().storeId() + "): video " + ads.vedioAdsSwitchOn + ", menu spot " + ads.menuSpotSwitchOn
+			+ ", main spot " + ads.mainSpotSwitchOn + ", main time spot " + ads.mainTimeSpotSwitchOn + ", quest spot " + ads.questSpotSwithOn);
+		Console.WriteLine("ready: click NAME | wait SECONDS | quit");
+		string line;
+		while ((line = Console.ReadLine()) != null)
+		{
+			string[] parts = line.Trim().Split(new[] { ' ' }, 2, StringSplitOptions.RemoveEmptyEntries);
+			if (parts.Length == 0) continue;
+			string arg = parts.Length > 1 ? parts[1].Trim() : "";
+			switch (parts[0])
+			{
+				case "quit":
+					Engine.Quit();
+					return;
+				case "wait":
+					float seconds;
+					if (!float.TryParse(arg, NumberStyles.Float, CultureInfo.InvariantCulture, out seconds)) { Console.WriteLine("wait SECONDS"); break; }
+					World.Wait(seconds);
+					Console.WriteLine("(" + seconds + " s later)");
+					break;
+				case "click":
+					if (!World.Click(arg)) Console.WriteLine("nothing named '" + arg + "' on screen");
+					else World.Wait(Engine.FrameTime);
+					break;
+				default:
+					Console.WriteLine("commands: click NAME | wait SECONDS | quit");
+					break;
+			}
+		}
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class eCrashCancelClick : MonoBehaviour
+{
+	void OnClick()
+	{
+		cCrashController.HandleCancelClick();
+	}
+}

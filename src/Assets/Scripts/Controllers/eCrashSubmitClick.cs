@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class eCrashSubmitClick : MonoBehaviour
+{
+	void OnClick()
+	{
+		cCrashController.HandleSubmitClick();
+	}
+}

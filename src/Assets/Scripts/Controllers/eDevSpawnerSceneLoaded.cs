@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class eDevSpawnerSceneLoaded : MonoBehaviour
+{
+	void Awake()
+	{
+		cDevSpawner.OnOpen();
+	}
+}

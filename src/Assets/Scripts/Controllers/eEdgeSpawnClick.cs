@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class eEdgeSpawnClick : MonoBehaviour
+{
+	void OnClick()
+	{
+		cDevSpawner.EdgeSpawn();
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class ePrizeSpawnClick : MonoBehaviour
+{
+	void OnClick()
+	{
+		cDevSpawner.PrizeSpawn();
+	}
+}

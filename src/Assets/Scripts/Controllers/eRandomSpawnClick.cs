@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class eRandomSpawnClick : MonoBehaviour
+{
+	void OnClick()
+	{
+		cDevSpawner.RandomSpawn();
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class eResetTableClick : MonoBehaviour
+{
+	void OnClick()
+	{
+		cDevSpawner.ResetTable();
+	}
+}

@@ -1,0 +1,6 @@
+public enum GrantAWishRewardTypes
+{
+	refillKarma,
+	fillPrizeBar,
+	refillCoins
+}

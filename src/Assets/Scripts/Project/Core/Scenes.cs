@@ -1,0 +1,14 @@
+public enum Scenes
+{
+	SceneMain,
+	SceneJungle,
+	SceneWheel,
+	SceneCoinLab,
+	ScenePrizes,
+	SceneShop,
+	SceneOptions,
+	SceneQuest,
+	SceneSlot,
+	ScenePlayerEditor,
+	SceneSpawner
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class eHudDialogCloseClick : MonoBehaviour
+{
+	void OnClick()
+	{
+		cHudDialogs.CloseDialog();
+	}
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class eEggClick : MonoBehaviour
+{
+	public int eggIndex;
+
+	void OnClick()
+	{
+		CEventDialogs.GiveEasterReward(eggIndex);
+	}
+}

@@ -1,0 +1,8 @@
+public enum ePowerUps
+{
+	kMegaDozer,
+	kCoinQuake,
+	kDozerWall,
+	kPharaohMagic,
+	kSandStorm
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class eSlotPayTableClick : MonoBehaviour
+{
+	void OnClick()
+	{
+		cSlot.ShowPayTableDlg();
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class eSlotSceneLoaded : MonoBehaviour
+{
+	void Awake()
+	{
+		cSlot.OnOpen();
+	}
+}

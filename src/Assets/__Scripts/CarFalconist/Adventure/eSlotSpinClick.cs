@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class eSlotSpinClick : MonoBehaviour
+{
+	void OnClick()
+	{
+		cSlot.AnimateHandle();
+		cSlot.SpinSlots();
+	}
+}

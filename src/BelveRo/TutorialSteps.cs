@@ -1,0 +1,8 @@
+// Bits of cMasterPrefs.TutorialInfo
+public enum TutorialSteps
+{
+	tStepTapHere,
+	tStepUpcomingPrizeChange,
+	tStepMainMenu,
+	tStepKarmaPortion
+}

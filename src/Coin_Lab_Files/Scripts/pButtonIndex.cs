@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class pButtonIndex : MonoBehaviour
+{
+	public int index;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class pQuestCardReferences : MonoBehaviour
+{
+	public GameObject[] cellsList;
+}

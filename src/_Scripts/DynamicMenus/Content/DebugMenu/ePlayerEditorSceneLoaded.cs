@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class ePlayerEditorSceneLoaded : MonoBehaviour
+{
+	void Awake()
+	{
+		cPlayerEditor.OnOpen();
+	}
+}

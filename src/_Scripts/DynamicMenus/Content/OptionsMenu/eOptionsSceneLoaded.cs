@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class eOptionsSceneLoaded : MonoBehaviour
+{
+	void Awake()
+	{
+		cOptions.OnOpen(gameObject);
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class eFreeShopSceneLoaded : MonoBehaviour
+{
+	void Awake()
+	{
+		cFreeShop.OnOpen();
+	}
+}

@@ -1,0 +1,226 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+/// <summary>Jobs 2, 15-20, 28: regen and limiter, the event dialogs, sale offers, screens; the HUD's rules.</summary>
+public class HudTests
+{
+	static bool Shown(string name) { return GameObject.Find(name) != null; }
+
+	static void EventToday(string name)
+	{
+		typeof(cEventsManager).GetField(name + "StartDate").SetValue(null, DateTime.Now.AddDays(-1));
+		typeof(cEventsManager).GetField(name + "EndDate").SetValue(null, DateTime.Now.AddDays(1));
+	}
+
+	static void OpenEventReward(string eventName)
+	{
+		Game.NewPlayer();
+		EventToday(eventName + "EventPrize");
+		cHudDialogs.ShowEventRewardsCollectDialog();
+	}
+
+	[Fact]
+	public void RegenTimerCountsDownOnTheHudAndAddsACoin()
+	{
+		Game.NewPlayer();
+		cMasterPrefs.Instance.Coins = cData.GetRegenMax() - 5;
+		int seconds = gSimulation.regenTimer;
+		World.Wait(2.2f);
+		Assert.Equal((seconds - 2).ToString(), Game.Label("regenText"));
+		World.Wait(seconds * 1.05f);
+		Assert.Equal(cData.GetRegenMax() - 4, cMasterPrefs.Instance.Coins);
+		Assert.Equal(cMasterPrefs.Instance.Coins.ToString(), Game.Label("coinText"));
+	}
+
+	[Fact]
+	public void RegenStopsAtTheRegenMax()
+	{
+		Game.NewPlayer();
+		cMasterPrefs.Instance.Coins = cData.GetRegenMax();
+		World.Wait(gSimulation.regenTimer * 1.05f + 0.5f);
+		Assert.Equal(cData.GetRegenMax(), cMasterPrefs.Instance.Coins);
+	}
+
+	[Fact]
+	public void LimiterEmptiesWithTapsAndRefillsOneAtATimeAfterAWait()
+	{
+		Game.NewPlayer();
+		for (int i = 0; i < 5; i++) World.Click("DropZone");
+		Assert.False(Shown("limiter1"));
+		World.Wait(gSimulation.limiterWaitTime + 0.3f);
+		Assert.True(Shown("limiter1"));
+		Assert.False(Shown("limiter2"));
+		World.Wait(5f);
+		Assert.True(Shown("limiter5"));
+		Assert.Equal(5, gSimulation.limiterCount);
+	}
+
+	[Theory]
+	[InlineData(0, false)]
+	[InlineData(1, true)]
+	public void LevelUpPastTheXPThreshold(int over, bool levelUp)
+	{
+		Game.NewPlayer();
+		World.Wait(gSimulation.xpMuteTime);
+		int level = cMasterPrefs.Instance.Level;
+		cMasterPrefs.Instance.XP = gEconomy.levels[level + 1].exp - gEconomy.generalSettings.coinsToXP + over;
+		cBanker.CollectCoin(0.5f);
+		Assert.Equal(levelUp ? level + 1 : level, cMasterPrefs.Instance.Level);
+		Assert.Equal(cMasterPrefs.Instance.Level.ToString(), Game.Label("levelText"));
+		Assert.Equal(levelUp, Shown("dlgLevelUpGroup"));
+	}
+
+	[Fact]
+	public void CoinsOverTheBlastOutsAreNotBankedAndMuteXP()
+	{
+		Game.NewPlayer();
+		int coins = cMasterPrefs.Instance.Coins;
+		for (int i = 0; i <= 10; i++) cBanker.CollectCoin(0.5f);
+		Assert.Equal(coins + 10, cMasterPrefs.Instance.Coins);
+		Assert.Equal(Time.time, gSimulation.xpMuteStamp);
+		World.Wait(1.1f);
+		cBanker.CollectCoin(0.5f);
+		Assert.Equal(coins + 11, cMasterPrefs.Instance.Coins);
+	}
+
+	[Fact]
+	public void MultiPowerUpsBoxThenSelectedPowersLaunch()
+	{
+		Game.NewPlayer();
+		cMultiPowerUpsEvent.Instance.InitMultiPowerUpsDialog();
+		World.Click("multiPowerBox");
+		int count = cMultiPowerUpsEvent.Instance.remaingPowerupCount;
+		Assert.InRange(count, 2, 3);
+		World.Wait(1.1f);
+		Assert.False(Shown("MultipowerEventRewardDlg"));
+		Assert.Equal(count == 2 ? "Two Powerups" : "Three Powerups", Game.Label("powerUpCountLbl"));
+		foreach (string power in new[] { "kPharaohMagic", "kDozerWall", "kMegaDozer" }.Take(count)) World.Click(power);
+		World.Wait(1.1f);
+		Assert.False(Shown("SelectPowerupsEventRewardDlg"));
+		Assert.True(PigmeUmbrella.isActivated);
+	}
+
+	[Fact]
+	public void MultiPowerBoxGivesItsNumberOfPowersToPick()
+	{
+		OpenEventReward("MultiplePowerUps");
+		World.Click("Box(Clone)");
+		int count = CEventDialogs.numberOfPower;
+		Assert.InRange(count, 2, 4);
+		World.Wait(1.6f);
+		Assert.False(Shown("Box(Clone)"));
+		for (int id = 7; id < 7 + count; id++) World.Click("btnPower" + id);
+		Assert.False(Shown("scienceEventRewardDialog"));
+		Assert.True(PigmeUmbrella.isActivated);
+	}
+
+	[Theory]
+	[InlineData("btnRefillKarma")]
+	[InlineData("btnFillPrizeBar")]
+	[InlineData("btnRefillCoins")]
+	public void GrantAWishGivesTheWish(string wish)
+	{
+		OpenEventReward("GrantAWish");
+		cMasterPrefs.Instance.Coins = 0;
+		int prizes = GameObject.FindGameObjectsWithTag("prize").Length;
+		World.Click(wish);
+		Assert.False(Shown("GrantAWishEventRewardDlg"));
+		if (wish == "btnRefillKarma") Assert.Equal(gEconomy.generalSettings.maxKarma, cTableCurrentKarmas.GetKarmaFillForCurrentTable());
+		if (wish == "btnFillPrizeBar") Assert.Equal(prizes + 1, GameObject.FindGameObjectsWithTag("prize").Length);
+		if (wish == "btnRefillCoins") Assert.Equal(cData.GetRegenMax().ToString(), Game.Label("coinText"));
+	}
+
+	[Fact]
+	public void BreakingTwoEggsGivesTwoRewardsAndOpensTheRest()
+	{
+		OpenEventReward("BreakEggs");
+		World.Click("eggs0");
+		World.Click("eggs3");
+		Assert.True(Shown("OkBtn"));
+		Assert.False(Shown("eggs1"));
+		pEasterRefs refs = GameObject.Find("HalloweenRefs").GetComponent<pEasterRefs>();
+		Assert.Equal(2, refs.prizeSprites.Count(s => CEventDialogs.prizesSprites.Contains(s.spriteName)));
+		Assert.Equal(4, refs.prizeSprites.Count(s => CEventDialogs.prizesSpritesDisabled.Contains(s.spriteName)));
+		World.Click("OkBtn");
+		Assert.False(Shown("BreakEggsEventRewardsDlg"));
+	}
+
+	[Fact]
+	public void EventRewardButtonOpensTheRewardBankOnce()
+	{
+		Game.NewPlayer();
+		cMasterPrefs.Instance.ShouldShowEventRewardBtn = true;
+		cHud.OnOpen();
+		int coins = cMasterPrefs.Instance.Coins;
+		World.Click("freeCupidBtn");
+		Assert.False(Shown("freeCupidBtn"));
+		World.Click("btnRewardCoins");
+		Assert.Contains(cMasterPrefs.Instance.Coins - coins, new[] { 25, 50 });
+		World.Click("okBtn");
+		Assert.False(Shown("eventRewardBankDlg"));
+	}
+
+	[Theory]
+	[InlineData("MultiplePowerUps", cEventsManager.EventType.eMultiplePowerUpsEvent, "Multi_Power_Prize_Btn")]
+	[InlineData("GrantAWish", cEventsManager.EventType.eGrantAWishEvent, "Music_Prize_Btn")]
+	[InlineData("BreakEggs", cEventsManager.EventType.eBreakEggsEvent, "Hallowean_Prize_Btn")]
+	public void EventIsChosenByDate(string name, cEventsManager.EventType type, string sprite)
+	{
+		Game.NewPlayer();
+		Assert.Equal(cEventsManager.EventType.eNone, cEventsManager.GetActiveEvent());
+		EventToday(name + "EventPrize");
+		Assert.Equal(type, cEventsManager.GetActiveEvent());
+		Assert.Equal(sprite, cEventsManager.GetActiveEventSpriteName());
+	}
+
+	[Fact]
+	public void EventSaleShowsItsButtonAndOffer()
+	{
+		Game.NewPlayer();
+		Assert.False(Shown("specialOfferBtn"));
+		EventToday("GrantAWishEventSale");
+		cHud.OnOpen();
+		Assert.Equal("Music_Sale_Btn", cUI.mainHudRefs.specialOfferBtnSprite.spriteName);
+		Assert.True(cEventsManager.GetEventSaleExpireSpan() > TimeSpan.Zero);
+		World.Click("specialOfferBtn");
+		Assert.True(Shown("eventSaleOfferDlg"));
+		World.Click("btnClose");
+		Assert.False(Shown("eventSaleOfferDlg"));
+	}
+
+	[Fact]
+	public void BumperOfferShowsOnTheSecondVisitAndNotDuringAPower()
+	{
+		Game.NewPlayer();
+		Assert.False(Shown("bumberSaleOffer"));
+		Game.Restart();
+		cTable.pigmyAmbush = true;
+		World.Click("bumberSaleOffer");
+		Assert.False(Shown("bumperSaleOfferDlg"));
+		cTable.pigmyAmbush = false;
+		World.Click("bumberSaleOffer");
+		Assert.True(Shown("bumperSaleOfferDlg"));
+	}
+
+	[Theory]
+	[InlineData("btnOptions", cUI.UI.options)]
+	[InlineData("btnSlot", cUI.UI.slotMachine)]
+	[InlineData("btnQuest", cUI.UI.quest)]
+	public void MenuButtonOpensItsScreenAndMainMenuComesBack(string button, cUI.UI screen)
+	{
+		Game.NewPlayer();
+		World.Click(button);
+		World.Wait(0.2f);
+		Assert.Equal(screen, cUI.activeId);
+		Assert.True(Shown("SceneGroup"));
+		Assert.False(Shown("DropZone"));
+		World.Click("btnMainMenu");
+		World.Wait(0.2f);
+		Assert.Equal(cUI.UI.mainMenu, cUI.activeId);
+		Assert.False(Shown("SceneGroup"));
+		Assert.True(Shown("DropZone"));
+		Assert.False(Shown("loadingView"));
+	}
+}

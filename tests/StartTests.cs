@@ -1,0 +1,34 @@
+using UnityEngine;
+using Xunit;
+
+// Job 1: the start.
+public class StartTests
+{
+	[Fact]
+	public void NewPlayerSeesDefaultDataAndARestartKeepsTheSave()
+	{
+		Game.NewPlayer();
+		Assert.Equal(gEconomy.generalSettings.defaultCoins.ToString(), Game.Label("coinText"));
+		Assert.Equal("1", Game.Label("levelText"));
+		Assert.Equal(1, cMasterPrefs.Instance.SpinTokens);
+		cData.AddCoins(7);
+		Engine.Quit();
+		Game.Restart();
+		Assert.Equal((gEconomy.generalSettings.defaultCoins + 7).ToString(), Game.Label("coinText"));
+		Assert.Null(GameObject.Find("welcomeDialogGroup"));
+	}
+
+	[Fact]
+	public void BackAfterTimeAwayGetsOfflineRegenAndTheWelcomeBack()
+	{
+		Game.NewPlayer();
+		cMasterPrefs.Instance.Coins = 0;
+		Engine.Quit();
+		cMasterPrefs.Instance.LastTimeStamp -= 3600;
+		Game.Restart();
+		int regen = Mathf.Min(cData.GetRegenMax(), 3600 / cData.GetOfflineRegenRate());
+		Assert.Equal(regen, cMasterPrefs.Instance.Coins);
+		Assert.NotNull(GameObject.Find("welcomeDialogGroup"));
+		Assert.Equal(regen.ToString(), Game.Label("earnedCoins"));
+	}
+}
