@@ -22,6 +22,7 @@ public static class Program
 		mmAdsManager ads = mmAdsManager.getInstance();
 		Console.WriteLine("ad switches (" + mmSDKDelegate.getInstance().storeId() + "): video " + ads.vedioAdsSwitchOn + ", menu spot " + ads.menuSpotSwitchOn
 			+ ", main spot " + ads.mainSpotSwitchOn + ", main time spot " + ads.mainTimeSpotSwitchOn + ", quest spot " + ads.questSpotSwithOn);
+		ShowLimiter();
 		Console.WriteLine("ready: click NAME | wait SECONDS | quit");
 		string line;
 		while ((line = Console.ReadLine()) != null)
@@ -38,16 +39,29 @@ public static class Program
 					float seconds;
 					if (!float.TryParse(arg, NumberStyles.Float, CultureInfo.InvariantCulture, out seconds)) { Console.WriteLine("wait SECONDS"); break; }
 					World.Wait(seconds);
+					ShowLimiter();
 					Console.WriteLine("(" + seconds + " s later)");
 					break;
 				case "click":
 					if (!World.Click(arg)) Console.WriteLine("nothing named '" + arg + "' on screen");
 					else World.Wait(Engine.FrameTime);
+					ShowLimiter();
 					break;
 				default:
 					Console.WriteLine("commands: click NAME | wait SECONDS | quit");
 					break;
 			}
 		}
+	}
+
+	static string sLimiter;
+
+	// The HUD's limiter icons (objects, not labels), printed when they change.
+	static void ShowLimiter()
+	{
+		string icons = "";
+		for (int i = 1; i <= 5; i++) icons += GameObject.Find("limiter" + i) != null ? "o" : ".";
+		if (icons != sLimiter) Console.WriteLine("  limiter: " + icons);
+		sLimiter = icons;
 	}
 }

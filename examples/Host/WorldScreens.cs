@@ -71,10 +71,13 @@ public static partial class World
 
 	static void BuildSceneShop()
 	{
-		pUIShopReferences refs = Make<pUIShopReferences>("UIShopReferences", Make("SceneGroup").transform);
+		GameObject scene = Make("SceneGroup");
+		pUIShopReferences refs = Make<pUIShopReferences>("UIShopReferences", scene.transform);
 		refs.iBundle.SetActive(false);
 		refs.eBundle.SetActive(false);
 		refs.backBtn.AddComponent<eMenuBtnClick>();
+		refs.cellFreeShop.AddComponent<eFreeShopVideoClick>();
+		scene.AddComponent<eFreeShopSceneLoaded>();
 	}
 
 	static void BuildSceneWheel()

@@ -31,6 +31,7 @@ namespace UnityEngine
 		{
 			foreach (GameObject g in sObjects.ToList()) { g.destroyed = true; foreach (Component c in g.components) c.destroyed = true; }
 			sObjects.Clear(); sCoroutines.Clear(); sTimers.Clear(); sScenes.Clear();
+			sInFrame = false; sPendingLevel = null;
 			Time.time = 0f; Time.frameCount = 0;
 			Application.logCallback = null;
 		}
@@ -48,8 +49,12 @@ namespace UnityEngine
 			for (int i = 0; i < frames; i++) Step();
 		}
 
+		static bool sInFrame;
+		static string sPendingLevel;
+
 		public static void Step()
 		{
+			sInFrame = true;
 			Time.deltaTime = FrameTime;
 			Time.time += FrameTime;
 			Time.frameCount++;
@@ -70,6 +75,15 @@ namespace UnityEngine
 			foreach (Coroutine c in sCoroutines.ToList()) Advance(c);
 			sCoroutines.RemoveAll(c => c.done);
 			foreach (MonoBehaviour b in Behaviours().ToList()) if (b.started && b.isActiveAndEnabled) Send(b, "LateUpdate");
+			sInFrame = false;
+			if (sPendingLevel != null) { string level = sPendingLevel; sPendingLevel = null; LoadScene(level, false); }
+		}
+
+		// As Unity, a level asked for during a frame is loaded at the end of that frame.
+		internal static void LoadLevel(string name)
+		{
+			if (sInFrame) sPendingLevel = name;
+			else LoadScene(name, false);
 		}
 
 		static IEnumerable<MonoBehaviour> Behaviours()
@@ -312,6 +326,7 @@ namespace UnityEngine
 			if (!additive)
 				foreach (GameObject g in Live().Where(g => g.transform.parent == null && !g.keepOnLoad).ToList()) DestroyNow(g);
 			Action build;
+			if (!additive) Application.loadedLevelName = name;
 			if (!sScenes.TryGetValue(name, out build)) { Debug.LogError("Scene '" + name + "' couldn't be loaded: no builder registered"); return; }
 			build();
 			if (additive) return;

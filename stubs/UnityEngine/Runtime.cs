@@ -31,7 +31,7 @@ namespace UnityEngine
 		public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
 		public static bool isEditor { get { return false; } }
 		public static string version = "1.0";
-		public static string loadedLevelName { get; private set; }
+		public static string loadedLevelName { get; internal set; }
 		public static NetworkReachability internetReachability { get { return NetworkReachability.ReachableViaLocalAreaNetwork; } }
 
 		/// <summary>Where PlayerPrefs and the game's files are kept: the setting PROGRAM_DATA_PATH, else the user's data folder.</summary>
@@ -50,7 +50,7 @@ namespace UnityEngine
 		public static void RegisterLogCallback(LogCallback handler) { logCallback = handler; }
 		public static event LogCallback logMessageReceived { add { logCallback += value; } remove { logCallback -= value; } }
 
-		public static void LoadLevel(string name) { loadedLevelName = name; Engine.LoadScene(name, false); }
+		public static void LoadLevel(string name) { Engine.LoadLevel(name); }
 		public static void LoadLevel(int index) { LoadLevel(index.ToString()); }
 		public static AsyncOperation LoadLevelAdditiveAsync(string name)
 		{

@@ -163,7 +163,7 @@ public static class cCoinLab
 	static bool PayDollars(int secondsToSkip)
 	{
 		int price = GetPrice(secondsToSkip);
-		if (false)
+		if (cMasterPrefs.Instance.Dollars < price)
 		{
 			OpenDialog(refs.dlgNeedDollarsRegular, refs.dlgNeedDollarsTweenables);
 			return false;
@@ -183,7 +183,7 @@ public static class cCoinLab
 	{
 		foreach (KeyValuePair<UpgradeType, int> research in GetResearches().ToList())
 		{
-			if (false)
+			if (GetSecondsLeft(research.Key, research.Value) == 0)
 			{
 				CompleteResearch(research.Key, research.Value);
 			}

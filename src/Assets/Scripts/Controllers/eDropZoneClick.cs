@@ -17,5 +17,6 @@ public class eDropZoneClick : MonoBehaviour
 		}
 		cSpawner.DoSpawn(cSpawner.coinRefData.coin, transform.position, transform.rotation, true);
 		cBanker.DoTapCoinDropCalculations();
+		cData.ResetPrizeCoinLimit();
 	}
 }
