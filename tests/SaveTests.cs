@@ -29,19 +29,6 @@ public class SaveTests
 	}
 
 	[Fact]
-	public void NewPlayerGetsTheDefaultDataAndARestartKeepsTheCoins()
-	{
-		Game.NewPlayer();
-		Assert.Equal(gEconomy.generalSettings.defaultCoins, cMasterPrefs.Instance.Coins);
-		Assert.Equal(1, cMasterPrefs.Instance.Level);
-		Assert.Equal(1, cMasterPrefs.Instance.CurrentQuestCard);
-		Assert.Equal(30, cMasterPrefs.Instance.GetTableItems(Main).Count);
-		cData.AddCoins(25);
-		Game.Restart();
-		Assert.Equal(gEconomy.generalSettings.defaultCoins + 25, cMasterPrefs.Instance.Coins);
-	}
-
-	[Fact]
 	public void OldXmlSaveBecomesTheNewSave()
 	{
 		Game.NewPlayer();

@@ -11,6 +11,7 @@ public class StartTests
 		Assert.Equal(gEconomy.generalSettings.defaultCoins.ToString(), Game.Label("coinText"));
 		Assert.Equal("1", Game.Label("levelText"));
 		Assert.Equal(1, cMasterPrefs.Instance.SpinTokens);
+		Assert.Equal(30, cMasterPrefs.Instance.GetTableItems(cMasterPrefs.TABLE_ID_MAIN).Count);
 		cData.AddCoins(7);
 		Engine.Quit();
 		Game.Restart();
