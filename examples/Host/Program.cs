@@ -1,6 +1,6 @@
 // The host program: starts the server stand-in (serving the online settings file given as the argument, if any)
 // and the game, then reads commands, one a line: click NAME, wait SECONDS, quit.
-// What the screen shows is printed: each label's text as it changes, each dialog shown.
+// What the screen shows is printed: each label's text as it changes, each dialog and button shown.
 using System;
 using System.Globalization;
 using System.IO;
@@ -16,6 +16,7 @@ public static class Program
 		{
 			string n = go.name.ToLowerInvariant();
 			if (n.Contains("dialog") || n.Contains("dlg")) Console.WriteLine("[dialog] " + go.name);
+			else if (n.StartsWith("btn")) Console.WriteLine("[button] " + go.name);
 		};
 		World.Start();
 		World.Wait(Engine.FrameTime);
