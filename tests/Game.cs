@@ -42,6 +42,16 @@ public static class Game
 		dm.Invoke(null, null);
 	}
 
+	/// <summary>A new player opens that screen.</summary>
+	public static void Open(cUI.UI screen)
+	{
+		NewPlayer();
+		cUI.SetUI(screen);
+		World.Wait(0.2f);
+	}
+
+	public static bool Shown(string name) { return GameObject.Find(name) != null; }
+
 	public static string Label(string name)
 	{
 		GameObject go = GameObject.Find(name);

@@ -6,8 +6,6 @@ using Xunit;
 /// <summary>Jobs 2, 15-20, 28: regen and limiter, the event dialogs, sale offers, screens; the HUD's rules.</summary>
 public class HudTests
 {
-	static bool Shown(string name) { return GameObject.Find(name) != null; }
-
 	static void EventToday(string name)
 	{
 		typeof(cEventsManager).GetField(name + "StartDate").SetValue(null, DateTime.Now.AddDays(-1));
@@ -48,12 +46,12 @@ public class HudTests
 	{
 		Game.NewPlayer();
 		for (int i = 0; i < 5; i++) World.Click("DropZone");
-		Assert.False(Shown("limiter1"));
+		Assert.False(Game.Shown("limiter1"));
 		World.Wait(gSimulation.limiterWaitTime + 0.3f);
-		Assert.True(Shown("limiter1"));
-		Assert.False(Shown("limiter2"));
+		Assert.True(Game.Shown("limiter1"));
+		Assert.False(Game.Shown("limiter2"));
 		World.Wait(5f);
-		Assert.True(Shown("limiter5"));
+		Assert.True(Game.Shown("limiter5"));
 		Assert.Equal(5, gSimulation.limiterCount);
 	}
 
@@ -69,7 +67,7 @@ public class HudTests
 		cBanker.CollectCoin(0.5f);
 		Assert.Equal(levelUp ? level + 1 : level, cMasterPrefs.Instance.Level);
 		Assert.Equal(cMasterPrefs.Instance.Level.ToString(), Game.Label("levelText"));
-		Assert.Equal(levelUp, Shown("dlgLevelUpGroup"));
+		Assert.Equal(levelUp, Game.Shown("dlgLevelUpGroup"));
 	}
 
 	[Fact]
@@ -94,11 +92,11 @@ public class HudTests
 		int count = cMultiPowerUpsEvent.Instance.remaingPowerupCount;
 		Assert.InRange(count, 2, 3);
 		World.Wait(1.1f);
-		Assert.False(Shown("MultipowerEventRewardDlg"));
+		Assert.False(Game.Shown("MultipowerEventRewardDlg"));
 		Assert.Equal(count == 2 ? "Two Powerups" : "Three Powerups", Game.Label("powerUpCountLbl"));
 		foreach (string power in new[] { "kPharaohMagic", "kDozerWall", "kMegaDozer" }.Take(count)) World.Click(power);
 		World.Wait(1.1f);
-		Assert.False(Shown("SelectPowerupsEventRewardDlg"));
+		Assert.False(Game.Shown("SelectPowerupsEventRewardDlg"));
 		Assert.True(PigmeUmbrella.isActivated);
 	}
 
@@ -110,9 +108,9 @@ public class HudTests
 		int count = CEventDialogs.numberOfPower;
 		Assert.InRange(count, 2, 4);
 		World.Wait(1.6f);
-		Assert.False(Shown("Box(Clone)"));
+		Assert.False(Game.Shown("Box(Clone)"));
 		for (int id = 7; id < 7 + count; id++) World.Click("btnPower" + id);
-		Assert.False(Shown("scienceEventRewardDialog"));
+		Assert.False(Game.Shown("scienceEventRewardDialog"));
 		Assert.True(PigmeUmbrella.isActivated);
 	}
 
@@ -126,7 +124,7 @@ public class HudTests
 		cMasterPrefs.Instance.Coins = 0;
 		int prizes = GameObject.FindGameObjectsWithTag("prize").Length;
 		World.Click(wish);
-		Assert.False(Shown("GrantAWishEventRewardDlg"));
+		Assert.False(Game.Shown("GrantAWishEventRewardDlg"));
 		if (wish == "btnRefillKarma") Assert.Equal(gEconomy.generalSettings.maxKarma, cTableCurrentKarmas.GetKarmaFillForCurrentTable());
 		if (wish == "btnFillPrizeBar") Assert.Equal(prizes + 1, GameObject.FindGameObjectsWithTag("prize").Length);
 		if (wish == "btnRefillCoins") Assert.Equal(cData.GetRegenMax().ToString(), Game.Label("coinText"));
@@ -138,13 +136,13 @@ public class HudTests
 		OpenEventReward("BreakEggs");
 		World.Click("eggs0");
 		World.Click("eggs3");
-		Assert.True(Shown("OkBtn"));
-		Assert.False(Shown("eggs1"));
+		Assert.True(Game.Shown("OkBtn"));
+		Assert.False(Game.Shown("eggs1"));
 		pEasterRefs refs = GameObject.Find("HalloweenRefs").GetComponent<pEasterRefs>();
 		Assert.Equal(2, refs.prizeSprites.Count(s => CEventDialogs.prizesSprites.Contains(s.spriteName)));
 		Assert.Equal(4, refs.prizeSprites.Count(s => CEventDialogs.prizesSpritesDisabled.Contains(s.spriteName)));
 		World.Click("OkBtn");
-		Assert.False(Shown("BreakEggsEventRewardsDlg"));
+		Assert.False(Game.Shown("BreakEggsEventRewardsDlg"));
 	}
 
 	[Fact]
@@ -155,11 +153,11 @@ public class HudTests
 		cHud.OnOpen();
 		int coins = cMasterPrefs.Instance.Coins;
 		World.Click("freeCupidBtn");
-		Assert.False(Shown("freeCupidBtn"));
+		Assert.False(Game.Shown("freeCupidBtn"));
 		World.Click("btnRewardCoins");
 		Assert.Contains(cMasterPrefs.Instance.Coins - coins, new[] { 25, 50 });
 		World.Click("okBtn");
-		Assert.False(Shown("eventRewardBankDlg"));
+		Assert.False(Game.Shown("eventRewardBankDlg"));
 	}
 
 	[Theory]
@@ -179,29 +177,29 @@ public class HudTests
 	public void EventSaleShowsItsButtonAndOffer()
 	{
 		Game.NewPlayer();
-		Assert.False(Shown("specialOfferBtn"));
+		Assert.False(Game.Shown("specialOfferBtn"));
 		EventToday("GrantAWishEventSale");
 		cHud.OnOpen();
 		Assert.Equal("Music_Sale_Btn", cUI.mainHudRefs.specialOfferBtnSprite.spriteName);
 		Assert.True(cEventsManager.GetEventSaleExpireSpan() > TimeSpan.Zero);
 		World.Click("specialOfferBtn");
-		Assert.True(Shown("eventSaleOfferDlg"));
+		Assert.True(Game.Shown("eventSaleOfferDlg"));
 		World.Click("btnClose");
-		Assert.False(Shown("eventSaleOfferDlg"));
+		Assert.False(Game.Shown("eventSaleOfferDlg"));
 	}
 
 	[Fact]
 	public void BumperOfferShowsOnTheSecondVisitAndNotDuringAPower()
 	{
 		Game.NewPlayer();
-		Assert.False(Shown("bumberSaleOffer"));
+		Assert.False(Game.Shown("bumberSaleOffer"));
 		Game.Restart();
 		cTable.pigmyAmbush = true;
 		World.Click("bumberSaleOffer");
-		Assert.False(Shown("bumperSaleOfferDlg"));
+		Assert.False(Game.Shown("bumperSaleOfferDlg"));
 		cTable.pigmyAmbush = false;
 		World.Click("bumberSaleOffer");
-		Assert.True(Shown("bumperSaleOfferDlg"));
+		Assert.True(Game.Shown("bumperSaleOfferDlg"));
 	}
 
 	[Theory]
@@ -214,13 +212,13 @@ public class HudTests
 		World.Click(button);
 		World.Wait(0.2f);
 		Assert.Equal(screen, cUI.activeId);
-		Assert.True(Shown("SceneGroup"));
-		Assert.False(Shown("DropZone"));
+		Assert.True(Game.Shown("SceneGroup"));
+		Assert.False(Game.Shown("DropZone"));
 		World.Click("btnMainMenu");
 		World.Wait(0.2f);
 		Assert.Equal(cUI.UI.mainMenu, cUI.activeId);
-		Assert.False(Shown("SceneGroup"));
-		Assert.True(Shown("DropZone"));
-		Assert.False(Shown("loadingView"));
+		Assert.False(Game.Shown("SceneGroup"));
+		Assert.True(Game.Shown("DropZone"));
+		Assert.False(Game.Shown("loadingView"));
 	}
 }

@@ -6,15 +6,6 @@ using Xunit;
 /// <summary>Jobs 7 and 9: the coin lab and the quests.</summary>
 public class LabQuestTests
 {
-	static void Open(cUI.UI screen)
-	{
-		Game.NewPlayer();
-		cUI.SetUI(screen);
-		World.Wait(0.2f);
-	}
-
-	static bool Shown(string name) { return GameObject.Find(name) != null; }
-
 	static int YellowCount(mRecipe recipe) { return cPrizeData.GetCountForPrizeWithColor(cMasterPrefs.TABLE_ID_MAIN, recipe.prize1, 0); }
 
 	static int Level(int coinId) { return cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, coinId); }
@@ -31,7 +22,7 @@ public class LabQuestTests
 	[Fact]
 	public void ResearchWithTheRecipeConsumesItAndTheSpeedUpRaisesTheLevel()
 	{
-		Open(cUI.UI.coinLab);
+		Game.Open(cUI.UI.coinLab);
 		mRecipe recipe = GiveRecipe(1);
 		int before = YellowCount(recipe) - recipe.prize1Count, level = Level(1);
 		cMasterPrefs.Instance.Dollars = 100;
@@ -42,21 +33,21 @@ public class LabQuestTests
 		Assert.Equal((level + 1).ToString(), Game.Label("levelLabelChip1"));
 		Assert.True(cMasterPrefs.Instance.Dollars < 100);
 		World.Click("infoChip1");
-		Assert.True(Shown("infoText"));
+		Assert.True(Game.Shown("infoText"));
 		World.Click("tab_karma");
-		Assert.False(Shown("slotChip1"));
-		Assert.True(Shown("slotKarma6"));
+		Assert.False(Game.Shown("slotChip1"));
+		Assert.True(Game.Shown("slotKarma6"));
 	}
 
 	[Fact]
 	public void ResearchIsRefusedWithoutTheRecipeOrWhileAnotherRuns()
 	{
-		Open(cUI.UI.coinLab);
+		Game.Open(cUI.UI.coinLab);
 		World.Click("researchChip2");
 		Assert.False(cUpgradesData.IsUpgradeInProgress(UpgradeType.Chip, 2));
-		Assert.True(Shown("dlgNeedRecipeTweenables0"));
+		Assert.True(Game.Shown("dlgNeedRecipeTweenables0"));
 		World.Click("btnCloseRecipe");
-		Assert.False(Shown("dlgNeedRecipeTweenables0"));
+		Assert.False(Game.Shown("dlgNeedRecipeTweenables0"));
 		GiveRecipe(1);
 		mRecipe recipe = GiveRecipe(2);
 		World.Click("researchChip1");
@@ -68,13 +59,13 @@ public class LabQuestTests
 	[Fact]
 	public void InstantUpgradeIsRefusedWithoutDollars()
 	{
-		Open(cUI.UI.coinLab);
+		Game.Open(cUI.UI.coinLab);
 		mRecipe recipe = GiveRecipe(1);
 		int level = Level(1);
 		cMasterPrefs.Instance.Dollars = 0;
 		World.Click("instantChip1");
 		Assert.Equal(level, Level(1));
-		Assert.True(Shown("dlgNeedDollarsTweenables0"));
+		Assert.True(Game.Shown("dlgNeedDollarsTweenables0"));
 		Assert.True(cCoinLab.PlayerHasItems(recipe, false));
 		cMasterPrefs.Instance.Dollars = 100;
 		World.Click("btnCloseDollars");
@@ -85,7 +76,7 @@ public class LabQuestTests
 	[Fact]
 	public void AResearchWhoseTimeRanOutCompletes()
 	{
-		Open(cUI.UI.coinLab);
+		Game.Open(cUI.UI.coinLab);
 		GiveRecipe(4);
 		int level = Level(4);
 		World.Click("researchChip4");
@@ -151,7 +142,7 @@ public class LabQuestTests
 	[Fact]
 	public void TheQuestScreenShowsTheCardAndUnlockedCells()
 	{
-		Open(cUI.UI.quest);
+		Game.Open(cUI.UI.quest);
 		Assert.Equal("任务1", Game.Label("headerLbl"));
 		cQuestData.UnlockQuestCell(1, 0);
 		Assert.True(cQuestData.IsQuestCellUnLocked(1, 0));
@@ -163,7 +154,7 @@ public class LabQuestTests
 	[Fact]
 	public void ACardsLastCellGivesItsRewardOnceAndUnlocksTheNextCard()
 	{
-		Open(cUI.UI.quest);
+		Game.Open(cUI.UI.quest);
 		int tier = Enumerable.Range(1, cQuestData.MAX_QUEST).First(t => gEconomy.questCardsList[t].rewardType == QuestRewardTypes.Coins);
 		mQuestCard card = gEconomy.questCardsList[tier];
 		cMasterPrefs.Instance.CurrentQuestCard = tier;
@@ -180,7 +171,7 @@ public class LabQuestTests
 	[Fact]
 	public void Quest70HidesTheCrown()
 	{
-		Open(cUI.UI.quest);
+		Game.Open(cUI.UI.quest);
 		cMasterPrefs.Instance.CurrentQuestCard = cQuestData.MAX_QUEST;
 		UnlockCard(cQuestData.MAX_QUEST);
 		World.Wait(0.1f);

@@ -5,19 +5,10 @@ using Xunit;
 /// <summary>Jobs 11, 12, 13, 32: slot machine, options, player editor, grand wheel clouds.</summary>
 public class ScreenTests
 {
-	static void Open(cUI.UI screen)
-	{
-		Game.NewPlayer();
-		cUI.SetUI(screen);
-		World.Wait(0.2f);
-	}
-
-	static bool Shown(string name) { return GameObject.Find(name) != null; }
-
 	[Fact]
 	public void SlotSpinOnBucksPaysTheBetAndTheStoppedReelsDecideTheReward()
 	{
-		Open(cUI.UI.slotMachine);
+		Game.Open(cUI.UI.slotMachine);
 		cMasterPrefs.Instance.Dollars = 20;
 		World.Click("betBucksButton");
 		World.Click("spinButton");
@@ -52,7 +43,7 @@ public class ScreenTests
 	[InlineData("bell", "lemon", "bar", "coins", 5)]
 	public void EachPayLinePaysItsReward(string s1, string s2, string s3, string kind, int amount)
 	{
-		Open(cUI.UI.slotMachine);
+		Game.Open(cUI.UI.slotMachine);
 		cSlot.prizeSlot1.GetComponent<UISprite>().spriteName = s1;
 		cSlot.prizeSlot2.GetComponent<UISprite>().spriteName = s2;
 		cSlot.prizeSlot3.GetComponent<UISprite>().spriteName = s3;
@@ -77,7 +68,7 @@ public class ScreenTests
 	[Fact]
 	public void BetButtonsCycleTheirStepsAndSwitchCurrency()
 	{
-		Open(cUI.UI.slotMachine);
+		Game.Open(cUI.UI.slotMachine);
 		string[] clicks = { "betGoldBarsButton", "betGoldBarsButton", "betGoldBarsButton", "betBucksButton", "betBucksButton", "betBucksButton", "betBucksButton", "betGoldBarsButton" };
 		string[] bets = { "20", "40", "10", "5", "10", "20", "5", "10" };
 		for (int i = 0; i < clicks.Length; i++)
@@ -93,28 +84,28 @@ public class ScreenTests
 	[InlineData(true, "moreBuckBarDlg", "btnCloseBucks")]
 	public void SpinIsRefusedWithoutEnoughForTheBet(bool bucks, string dialog, string close)
 	{
-		Open(cUI.UI.slotMachine);
+		Game.Open(cUI.UI.slotMachine);
 		cMasterPrefs.Instance.GoldBars = 9;
 		cMasterPrefs.Instance.Dollars = 4;
 		if (bucks) World.Click("betBucksButton");
 		World.Click("spinButton");
-		Assert.True(Shown(dialog));
+		Assert.True(Game.Shown(dialog));
 		Assert.False(cSlot.isSpinning);
 		Assert.Equal(9, cMasterPrefs.Instance.GoldBars);
 		Assert.Equal(4, cMasterPrefs.Instance.Dollars);
 		World.Click(close);
-		Assert.False(Shown(dialog));
+		Assert.False(Game.Shown(dialog));
 	}
 
 	[Fact]
 	public void OptionsShowVersionAndToggleVibration()
 	{
-		Open(cUI.UI.options);
+		Game.Open(cUI.UI.options);
 		Assert.Equal("V " + gSimulation.releaseVersion, Game.Label("lblVersion"));
 		bool vibration = cMasterPrefs.Instance.VibrationOn;
 		World.Click("btnVibration");
 		Assert.Equal(!vibration, cMasterPrefs.Instance.VibrationOn);
-		Assert.Equal(vibration, Shown("vibrationRedStrip"));
+		Assert.Equal(vibration, Game.Shown("vibrationRedStrip"));
 	}
 
 	[Theory]
@@ -123,20 +114,20 @@ public class ScreenTests
 	[InlineData("btnNotificationsOn", "btnNotifcationsOff")]
 	public void SettingsAreSavedAndShown(string on, string off)
 	{
-		Open(cUI.UI.options);
-		string shown = Shown(on) ? on : off, other = shown == on ? off : on;
+		Game.Open(cUI.UI.options);
+		string shown = Game.Shown(on) ? on : off, other = shown == on ? off : on;
 		World.Click(shown);
-		Assert.True(Shown(other) && !Shown(shown));
+		Assert.True(Game.Shown(other) && !Game.Shown(shown));
 		Game.Restart();
 		cUI.SetUI(cUI.UI.options);
 		World.Wait(0.2f);
-		Assert.True(Shown(other) && !Shown(shown));
+		Assert.True(Game.Shown(other) && !Game.Shown(shown));
 	}
 
 	[Fact]
 	public void PlayerEditorListsFiguresAndRaisesTheLevel()
 	{
-		Open(cUI.UI.playerEditor);
+		Game.Open(cUI.UI.playerEditor);
 		int level = cMasterPrefs.Instance.Level;
 		Assert.Equal("Level = " + level, cPlayerEditor.refs.level.text);
 		Assert.Equal("Dollars = " + cMasterPrefs.Instance.Dollars, cPlayerEditor.refs.dollars.text);
@@ -148,7 +139,7 @@ public class ScreenTests
 	[Fact]
 	public void WheelCloudsDriftAcrossAndRestart()
 	{
-		Open(cUI.UI.grandWheel);
+		Game.Open(cUI.UI.grandWheel);
 		pUIGrandWheelReferences refs = GameObject.Find("UIGrandWheelReferences").GetComponent<pUIGrandWheelReferences>();
 		GameObject cloud = refs.cloudSprites[0].gameObject;
 		refs.runCloud(cloud, true);

@@ -7,8 +7,6 @@ public class TableTests
 {
 	static pInactiveReferences Refs { get { return cSpawner.coinRefData; } }
 
-	static bool Shown(string name) { return GameObject.Find(name) != null; }
-
 	static int Count(string name) { return Object.FindObjectsOfType<Transform>().Count(t => t.name == name); }
 
 	static void Fall(string zone, GameObject item) { GameObject.Find(zone).SendMessage("OnTriggerEnter", item.GetComponent<Collider>()); }
@@ -45,14 +43,14 @@ public class TableTests
 		Assert.True(ZombieHelper.busy);
 		World.Wait(1.1f);
 		Assert.False(ZombieHelper.busy);
-		Assert.True(Shown("dlgZombieGroup"));
+		Assert.True(Game.Shown("dlgZombieGroup"));
 		cHudDialogs.CloseDialog();
 		cTableShields.LaunchShields();
 		World.Click("DropZone");
 		World.Wait(1.1f);
-		Assert.False(Shown("dlgZombieGroup"));
+		Assert.False(Game.Shown("dlgZombieGroup"));
 		World.Wait(cData.GetTimeForCoinShield());
-		Assert.True(Shown("dlgZombieGroup"));
+		Assert.True(Game.Shown("dlgZombieGroup"));
 	}
 
 	[Fact]
@@ -147,8 +145,8 @@ public class TableTests
 		cMasterPrefs.Instance.TableId = tableId;
 		cTable.isOceanTableEventReward = cTable.isJungleTableEventReward = eventReward;
 		cAudio.UpdateMusic();
-		Assert.True(Shown(on));
-		Assert.False(Shown(off));
+		Assert.True(Game.Shown(on));
+		Assert.False(Game.Shown(off));
 	}
 
 	[Fact]
