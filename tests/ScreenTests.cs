@@ -79,6 +79,20 @@ public class ScreenTests
 		Assert.True(cSlot.isGoldBarSelected);
 	}
 
+	[Fact]
+	public void BetButtonsTakeNoTapWhileTheReelsSpin()
+	{
+		Game.Open(cUI.UI.slotMachine);
+		cMasterPrefs.Instance.GoldBars = 10;
+		World.Click("spinButton");
+		Assert.True(cSlot.isSpinning);
+		Assert.False(World.Click("betBucksButton"));
+		Assert.Equal("10", Game.Label("lblBetAmount"));
+		World.Wait(5.5f);
+		Assert.True(World.Click("betBucksButton"));
+		Assert.Equal("5", Game.Label("lblBetAmount"));
+	}
+
 	[Theory]
 	[InlineData(false, "moreGoldBarDlg", "btnCloseGoldBars")]
 	[InlineData(true, "moreBuckBarDlg", "btnCloseBucks")]

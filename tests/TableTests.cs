@@ -9,8 +9,6 @@ public class TableTests
 
 	static int Count(string name) { return Object.FindObjectsOfType<Transform>().Count(t => t.name == name); }
 
-	static void Fall(string zone, GameObject item) { GameObject.Find(zone).SendMessage("OnTriggerEnter", item.GetComponent<Collider>()); }
-
 	[Fact]
 	public void TapDropsACoinUntilTheLimiterOrTheCoinsRefuse()
 	{
@@ -58,17 +56,19 @@ public class TableTests
 	{
 		Game.NewPlayer();
 		var prefs = cMasterPrefs.Instance;
-		int coins = prefs.Coins, tokens = prefs.SpinTokens, potions = prefs.InstantKarmaCount;
-		Fall("FrontCollector", cSpawner.TableSpawn(Refs.coin));
-		Fall("FrontCollector", cSpawner.TableSpawn(Refs.coin25));
-		Fall("FrontCollector", cSpawner.TableSpawn(Refs.spinToken));
-		Fall("FrontCollector", cSpawner.TableSpawn(Refs.potion));
+		int coins = prefs.Coins, tokens = prefs.SpinTokens, potions = prefs.InstantKarmaCount, onTable = cData.GetTableCoinsCount();
+		cSpawner.TableSpawn(Refs.coin25);
+		cSpawner.TableSpawn(Refs.spinToken);
+		cSpawner.TableSpawn(Refs.potion);
+		foreach (string tag in new[] { "coin", "coin25", "spinToken", "potion" }) Assert.True(World.Fall(tag));
 		Assert.Equal(coins + 26, prefs.Coins);
+		Assert.Equal((coins + 26).ToString(), Game.Label("coinText"));
 		Assert.Equal(tokens + 1, prefs.SpinTokens);
 		Assert.Equal(potions + 1, prefs.InstantKarmaCount);
+		Assert.Equal(onTable - 1, cData.GetTableCoinsCount());
 		GameObject prize = cSpawner.DoPrizeSpawn(Refs.prizes[2], false);
-		Fall("FrontCollector", prize);
-		Fall("FrontCollector", prize);
+		Assert.True(World.Fall("prize"));
+		Assert.False(World.Fall("prize"));
 		Assert.Equal(1, cPrizeData.GetCountForPrizeWithColor(prefs.TableId, 3, 0));
 		Assert.NotNull(prize.GetComponent<PrizeFloatAway>());
 	}
@@ -78,13 +78,13 @@ public class TableTests
 	{
 		Game.NewPlayer();
 		int special = gSimulation.tableSpecialCoinCount, bars = cMasterPrefs.Instance.GoldBars;
-		GameObject bonus = cSpawner.TableSpawn(Refs.coinTypeBonus);
-		Assert.Equal(special + 1, gSimulation.tableSpecialCoinCount);
-		Fall("PortalLeft", bonus);
-		Assert.True(bonus != null);
+		cSpawner.TableSpawn(Refs.coinTypeBonus);
+		cSpawner.TableSpawn(Refs.coinTypeBonus);
+		Assert.Equal(special + 2, gSimulation.tableSpecialCoinCount);
+		World.Fall("bonusCoin", "Left");
+		Assert.Equal(bars, cMasterPrefs.Instance.GoldBars);
 		cTable.ActivatePortal(1f);
-		Fall("PortalLeft", bonus);
-		Assert.True(bonus == null);
+		World.Fall("bonusCoin", "Left");
 		Assert.Equal(special, gSimulation.tableSpecialCoinCount);
 		Assert.True(cMasterPrefs.Instance.GoldBars > bars);
 		World.Wait(1.1f);
@@ -102,7 +102,7 @@ public class TableTests
 		GameObject item = cSpawner.TableSpawn(new[] { Refs.coinSmall, Refs.spinToken, Refs.prizes[0], Refs.coinTypeJoker }.First(p => p.tag == tag));
 		int tokens = gSimulation.spinTokenCount, special = gSimulation.tableSpecialCoinCount;
 		pOriginalPrizeState prize = item.GetComponent<pOriginalPrizeState>();
-		Fall("DeadZoneRight", item);
+		World.Fall(tag, "Right");
 		Assert.True(item == null);
 		Assert.Equal(tag == "smallCoin" ? 6f : 0f, cTableCurrentKarmas.GetKarmaFillForCurrentTable());
 		Assert.Equal(tag == "spinToken" ? tokens - 1 : tokens, gSimulation.spinTokenCount);
@@ -114,7 +114,9 @@ public class TableTests
 	public void DevSpawnerSpawnsOnTheTableAndItsButtonsWork()
 	{
 		Game.NewPlayer();
-		cMasterPrefs.Instance.TableId = cMasterPrefs.TABLE_ID_JUNGLE;
+		Assert.False(Game.Shown("btnSpawner"));
+		Assert.False(World.Click("VideoApp"));
+		Assert.False(gSimulation.isDevelopmentBuild);
 		cUI.SetUI(cUI.UI.spawner);
 		World.Wait(0.3f);
 		int onTable = cData.GetTableCoinsCount(), coins = cMasterPrefs.Instance.Coins;
@@ -130,8 +132,6 @@ public class TableTests
 		Assert.Equal(onTable, cData.GetTableCoinsCount());
 		World.Click("ResetCoins");
 		Assert.True(cMasterPrefs.Instance.Coins > coins);
-		World.Click("VideoApp");
-		Assert.True(gSimulation.isDevelopmentBuild);
 	}
 
 	[Theory]

@@ -1,9 +1,10 @@
 // The host program: starts the server stand-in (serving the online settings file given as the argument, if any)
-// and the game, then reads commands, one a line: click NAME, wait SECONDS, quit.
+// and the game, then reads commands, one a line: click NAME, fall TAG [left|right], wait SECONDS, quit.
 // What the screen shows is printed: each label's text as it changes, each dialog and button shown.
 using System;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 
 public static class Program
@@ -24,7 +25,7 @@ public static class Program
 		Console.WriteLine("ad switches (" + mmSDKDelegate.getInstance().storeId() + "): video " + ads.vedioAdsSwitchOn + ", menu spot " + ads.menuSpotSwitchOn
 			+ ", main spot " + ads.mainSpotSwitchOn + ", main time spot " + ads.mainTimeSpotSwitchOn + ", quest spot " + ads.questSpotSwithOn);
 		ShowLimiter();
-		Console.WriteLine("ready: click NAME | wait SECONDS | quit");
+		Console.WriteLine("ready: " + Commands);
 		string line;
 		while ((line = Console.ReadLine()) != null)
 		{
@@ -44,17 +45,31 @@ public static class Program
 					Console.WriteLine("(" + seconds + " s later)");
 					break;
 				case "click":
-					if (!World.Click(arg)) Console.WriteLine("nothing named '" + arg + "' on screen");
+					if (!World.Click(arg)) Console.WriteLine("nothing named '" + arg + "' on screen takes a tap");
 					else World.Wait(Engine.FrameTime);
 					ShowLimiter();
 					break;
+				case "fall":
+					string[] fall = arg.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+					string side = fall.Length > 1 ? Sides.FirstOrDefault(s => s.ToLowerInvariant() == fall[1].ToLowerInvariant()) : null;
+					if (fall.Length == 0 || (fall.Length > 1 && side == null)) Console.WriteLine("fall TAG [left|right]");
+					else if (World.OnTable(fall[0]) == null) Console.WriteLine("nothing tagged '" + fall[0] + "' on the table");
+					else
+					{
+						Console.WriteLine(fall[0] + " falls off " + (side == null ? "the front" : "the " + side.ToLowerInvariant() + " side"));
+						World.Fall(fall[0], side);
+						World.Wait(Engine.FrameTime);
+					}
+					break;
 				default:
-					Console.WriteLine("commands: click NAME | wait SECONDS | quit");
+					Console.WriteLine(Commands);
 					break;
 			}
 		}
 	}
 
+	const string Commands = "click NAME | fall TAG [left|right] | wait SECONDS | quit";
+	static readonly string[] Sides = { "Left", "Right" };
 	static string sLimiter;
 
 	// The HUD's limiter icons (objects, not labels), printed when they change.

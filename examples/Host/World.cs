@@ -1,6 +1,7 @@
 // The host's part: what Unity and the game's scenes would hold. It builds the objects the scripts find by name
 // (blank placeholders for art), a builder for each scene of Scenes, and the start; then the game runs by frames.
 using System;
+using System.Linq;
 using UnityEngine;
 
 public static partial class World
@@ -29,13 +30,38 @@ public static partial class World
 	/// <summary>Runs the game's frames for that many seconds.</summary>
 	public static void Wait(float seconds) { Engine.Run(seconds); }
 
-	/// <summary>A tap on the named object: OnClick to its scripts, as NGUI's UICamera does. False when not on screen.</summary>
+	/// <summary>A tap on the named object: OnClick to its scripts, as NGUI's UICamera sends it, only to an active object
+	/// whose collider, if it has one, is enabled. False when no such object is on screen.</summary>
 	public static bool Click(string name)
 	{
 		GameObject go = GameObject.Find(name);
-		if (go == null) return false;
+		if (go == null || (go.GetComponent<Collider>() != null && !go.GetComponent<Collider>().enabled)) return false;
 		go.SendMessage("OnClick");
 		return true;
+	}
+
+	/// <summary>What Unity's physics does when the first item on the table with that tag falls off: it drops into the front
+	/// collector, or with side "left"/"right" into that side's portal and then its dead zone, whose scripts get OnTriggerEnter.
+	/// False when no such item is on the table.</summary>
+	public static bool Fall(string tag, string side = null)
+	{
+		GameObject item = OnTable(tag);
+		if (item == null) return false;
+		string[] zones = side == null ? new[] { "FrontCollector" } : new[] { "Portal" + side, "DeadZone" + side };
+		foreach (string zone in zones)
+		{
+			if (item == null) break;
+			GameObject trigger = GameObject.Find(zone);
+			item.transform.position = trigger.transform.position;
+			trigger.SendMessage("OnTriggerEnter", item.GetComponent<Collider>());
+		}
+		return true;
+	}
+
+	/// <summary>The first item on the table with that tag whose collider a trigger can catch, or null.</summary>
+	public static GameObject OnTable(string tag)
+	{
+		return GameObject.FindGameObjectsWithTag(tag).FirstOrDefault(g => g.GetComponent<Collider>() != null && g.GetComponent<Collider>().enabled);
 	}
 
 	// The objects that live across scenes: UI, audio, fireworks.
@@ -46,8 +72,13 @@ public static partial class World
 		ui.tag = "UICamera";
 		ui.AddComponent<UICamera>();
 		BuildHud(ui.transform);
-		AudioSource music = Keep(Make<pAudioReferences>("AudioReferences").gameObject).AddComponent<AudioSource>();
-		music.loop = true;
+		pAudioReferences audio = Make<pAudioReferences>("AudioReferences");
+		Keep(audio.gameObject).AddComponent<AudioSource>().loop = true;
+		// the music and looping sounds start off: the game switches on what plays
+		foreach (Component loop in new Component[] { audio.BGMusicOcean, audio.BGMusicJungle, audio.BGMusicQuest, audio.cupidSound, audio.PigmySpinningSound, audio.ReelRolling.transform })
+		{
+			loop.gameObject.SetActive(false);
+		}
 		Keep(Make<pFireworksReferences>("FireworksReferences").gameObject);
 		BuildServices();
 	}

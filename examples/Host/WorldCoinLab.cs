@@ -20,6 +20,7 @@ public static partial class World
 		lab.infoDialog.SetActive(false);
 		Engine.Fill(lab, 1);
 
+		lab.shinePrefab.AddComponent<eRotate>().speed = 0.5f;
 		lab.tab_coins.AddComponent<eCoinUpgradesClicked>();
 		lab.tab_karma.AddComponent<eKarmaUpgradesClicked>();
 		lab.tab_special.AddComponent<eSpecialUpgradesClicked>();

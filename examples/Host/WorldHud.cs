@@ -14,6 +14,8 @@ public static partial class World
 
 		pUIMainHudReferences hud = Make<pUIMainHudReferences>("UIMainHudReferences", common.uiMainHud.transform);
 		hud.karmaBlink.gameObject.AddComponent<UISprite>();
+		hud.tapHere.AddComponent<Renderer>();
+		hud.tapHere.AddComponent<TapHereAnim>();
 		hud.specialOfferBtn.AddComponent<eBuySpecialSaleOffer>();
 		hud.freeCupidBtn.AddComponent<eEventRewardBtnClick>().rewardDialog = BuildHudDialogs(ui);
 		hud.devBtnSpawner.name = "btnSpawner";

@@ -17,6 +17,10 @@ public static partial class World
 			pulse.from = new Vector3(1.3f, 1.3f, 1f);
 			pulse.enabled = false;
 		}
+		foreach (UIImageButton button in new[] { refs.spinButton, refs.betGoldBarsButton, refs.betBucksButton, refs.payTableBtn })
+		{
+			button.gameObject.AddComponent<BoxCollider>();
+		}
 		refs.spinButton.gameObject.AddComponent<eSlotSpinClick>();
 		refs.betGoldBarsButton.gameObject.AddComponent<eSlotBetClick>();
 		refs.betBucksButton.gameObject.AddComponent<eSlotBetClick>().isBucks = true;
@@ -87,6 +91,11 @@ public static partial class World
 
 	static void BuildScenePrizes()
 	{
-		Make<pUIPrizeCabinetReferences>("UIPrizeCabinetReferences", Make("SceneGroup").transform).closeBtn.AddComponent<eMenuBtnClick>();
+		pUIPrizeCabinetReferences refs = Make<pUIPrizeCabinetReferences>("UIPrizeCabinetReferences", Make("SceneGroup").transform);
+		refs.closeBtn.AddComponent<eMenuBtnClick>();
+		foreach (GameObject slot in refs.slots)
+		{
+			slot.AddComponent<eCabinetRotate>();
+		}
 	}
 }

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 
 public static partial class World
@@ -57,8 +58,21 @@ public static partial class World
 			refs.rightDummyBalls.Add(Make("rightDummyBall" + i, refs.transform));
 			refs.umbrellas[i].AddComponent<SphereCollider>();
 			refs.umbrellas[i].AddComponent<Rigidbody>();
+			refs.umbrellas[i].AddComponent<ScaleUmbrella>();
 		}
+		// the pigmies shoot from the table's back corners, at the table between its middle and their side
+		Spot(refs.umbrellaLeftSource, -0.8f, 2f, 4.8f);
+		Spot(refs.umbrellaRightSource, -4.9f, 2f, 4.8f);
+		Spot(refs.umbrellaLeftMax, -1.3f, 0f, 2f);
+		Spot(refs.umbrellaRightMax, -4.4f, 0f, 2f);
+		Spot(refs.umbrellaMid, -2.85f, 0f, 2f);
+		Spot(refs.cannonLeftSource, -0.75f, 1.75f, 4.8f);
+		Spot(refs.cannonRightSource, -4.53f, 1.75f, 4.8f);
+		Spot(refs.cannonLeftMax, -1.3f, 0f, 1f);
+		Spot(refs.cannonRightMax, -4.4f, 0f, 1f);
+		Spot(refs.cannonMid, -2.85f, 0f, 1f);
 		refs.cannonMissile.AddComponent<Rigidbody>();
+		refs.cannonMissile.AddComponent<eCannonHit>();
 		refs.comet.AddComponent<Rigidbody>();
 		GameObject[] items = { refs.coin, refs.coinSmall, refs.coinTypeBonus, refs.coinTypeXP, refs.coinTypeKarma, refs.coinTypeBlitz, refs.coinTypeComet,
 			refs.coinTypeSidePortal, refs.coinTypePrize, refs.coinTypePremium, refs.coinTypeJoker, refs.spinToken, refs.coin25, refs.potion };
@@ -78,13 +92,30 @@ public static partial class World
 			refs.prizes[i].AddComponent<MeshCollider>();
 			refs.prizes[i].AddComponent<pOriginalPrizeState>().prizeId = i + 1;
 		}
-		// a prefab: hidden until the power sends a copy in
+		// a prefab: hidden until the power sends a copy in; it walks from the front onto the table and throws ahead of it
 		refs.angryMonkey.SetActive(false);
 		refs.angryMonkey.AddComponent<Animator>();
 		MonkeyCoconutAnimation monkey = Engine.Fill(refs.angryMonkey.AddComponent<MonkeyCoconutAnimation>());
 		monkey.zSpeed = 2f;
 		monkey.targetZ = 2f;
 		monkey.yRotationSpeed = 5f;
+		Spot(refs.angryMonkey, -2.85f, 0f, -1f);
+		monkey.spawnSource.transform.localPosition = new Vector3(0f, 2f, 0.5f);
+		monkey.targetSource.transform.localPosition = new Vector3(0f, 0f, 3f);
+
+		// the prefabs are templates, not on the table: only their copies are
+		GameObject prefabs = Make("prefabs", refs.transform);
+		prefabs.SetActive(false);
+		foreach (GameObject prefab in items.Concat(refs.prizes).Concat(refs.umbrellas).Concat(refs.eventPrize)
+			.Concat(new[] { refs.comet, refs.cannonMissile, refs.cannonCoinFireEffect, refs.pfx_special_spawn, refs.pfx_prizeCollect, refs.angryMonkey }))
+		{
+			prefab.transform.SetParent(prefabs.transform, false);
+		}
+	}
+
+	static void Spot(GameObject spot, float x, float y, float z)
+	{
+		spot.transform.position = new Vector3(x, y, z);
 	}
 
 	static void Wall(GameObject wall, float x, float speed, float targetX)

@@ -99,7 +99,18 @@ public class UIImageButton : MonoBehaviour
 	public string hoverSprite;
 	public string pressedSprite;
 	public string disabledSprite;
-	public bool isEnabled = true;
+
+	/// <summary>As NGUI's: the button takes taps while its collider is enabled, and shows its disabled sprite when not.</summary>
+	public bool isEnabled
+	{
+		get { Collider c = GetComponent<Collider>(); return c != null && c.enabled; }
+		set
+		{
+			Collider c = GetComponent<Collider>();
+			if (c != null) c.enabled = value;
+			if (target != null) target.spriteName = value ? normalSprite : disabledSprite;
+		}
+	}
 }
 
 public class UISpriteAnimation : MonoBehaviour

@@ -140,7 +140,7 @@ namespace UnityEngine
 		public void PlayOneShot(AudioClip c) { PlayOneShot(c, 1f); }
 		public void PlayOneShot(AudioClip c, float volumeScale)
 		{
-			if (c != null) Console.WriteLine("[device] sound " + c.name);
+			if (c != null && Environment.GetEnvironmentVariable("PROGRAM_VERBOSE") == "1") Console.WriteLine("[device] sound " + c.name);
 		}
 	}
 }

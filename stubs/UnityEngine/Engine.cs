@@ -221,9 +221,10 @@ namespace UnityEngine
 			g.tag = src.tag; g.layer = src.layer;
 			if (!src.activeSelf) g.SetActive(false);
 			map[src] = g; map[src.transform] = g.transform;
-			g.transform.SetParent(parent ?? src.transform.parent, false);
-			g.transform.localPosition = src.transform.localPosition;
-			g.transform.localRotation = src.transform.localRotation;
+			// as Unity, the copy stands at the root, where the original stands in the world
+			g.transform.SetParent(parent, false);
+			g.transform.localPosition = parent == null ? src.transform.position : src.transform.localPosition;
+			g.transform.localRotation = parent == null ? src.transform.rotation : src.transform.localRotation;
 			g.transform.localScale = src.transform.localScale;
 			foreach (Component c in src.components.Where(c => !(c is Transform)))
 			{

@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text.Json;
 
 namespace UnityEngine
@@ -153,7 +154,16 @@ namespace UnityEngine
 
 	public static class Debug
 	{
-		public static bool isDebugBuild { get { return false; } }
+		/// <summary>As Unity's development build: here, whether the program that runs (the host) is a Debug build.</summary>
+		public static bool isDebugBuild
+		{
+			get
+			{
+				Assembly entry = Assembly.GetEntryAssembly();
+				System.Diagnostics.DebuggableAttribute debuggable = entry == null ? null : entry.GetCustomAttribute<System.Diagnostics.DebuggableAttribute>();
+				return debuggable != null && debuggable.IsJITOptimizerDisabled;
+			}
+		}
 		public static void Log(object message) { Write(message, LogType.Log); }
 		public static void LogWarning(object message) { Write(message, LogType.Warning); }
 		public static void LogError(object message) { Write(message, LogType.Error); }

@@ -15,7 +15,7 @@ public static class gSimulation
 	public static Platform platform = Platform.Editor;
 	public static string releaseVersion = "1.0";
 
-	public static bool isDevelopmentBuild = false;
+	public static bool isDevelopmentBuild = Debug.isDebugBuild;
 	public static bool isMenuOpened = false;
 	public static bool isMenuRedirected = false;
 	public static bool mainSceneUnloaded = false;
