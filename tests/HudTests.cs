@@ -3,7 +3,8 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 2, 15-20, 28: regen and limiter, the event dialogs, sale offers, screens; the HUD's rules.</summary>
+/// <summary>Jobs 2, 15-21, 28, 33, 34: regen and limiter, the event dialogs, sale offers, tutorial arrows, screens,
+/// the karma button and potion; the HUD's rules.</summary>
 public class HudTests
 {
 	static void EventToday(string name)
@@ -220,5 +221,140 @@ public class HudTests
 		Assert.False(Game.Shown("SceneGroup"));
 		Assert.True(Game.Shown("DropZone"));
 		Assert.False(Game.Shown("loadingView"));
+	}
+
+	static float Fill { get { return cTableCurrentKarmas.GetKarmaFillForCurrentTable(); } }
+
+	static void Karma(int type, float fill)
+	{
+		cTableCurrentKarmas.SetKarmaTypeForCurrentTable(type);
+		cTableCurrentKarmas.SetKarmaFillForCurrentTable(fill);
+		cHud.UpdateKarmaFill(false);
+	}
+
+	static float UpgradeValue(gConstants.KarmaType type, int karmaLevel)
+	{
+		mUpgradeChip upgrade = gEconomy.upgradesKarma[(int)type + "_" + cUpgradesData.GetUpgradeLevel(UpgradeType.Karma, (int)type)];
+		return new[] { upgrade.value3, upgrade.value2, upgrade.value1 }[karmaLevel];
+	}
+
+	[Fact]
+	public void KarmaButtonLaunchesTheTablesPowerAndEmptiesTheFill()
+	{
+		Game.NewPlayer();
+		ZombieHelper zombies = UnityEngine.Object.FindObjectOfType<ZombieHelper>();
+		Karma((int)gConstants.KarmaType.LollyWalls, gEconomy.generalSettings.minKarma - 1);
+		Assert.True(Game.Shown("disabled_state"));
+		World.Click("karmaBtn");
+		Assert.False(zombies.isPlayingAnimation);
+		Assert.Equal(gEconomy.generalSettings.minKarma - 1, Fill);
+		Karma((int)gConstants.KarmaType.LollyWalls, gEconomy.generalSettings.maxKarma);
+		World.Click("karmaBtn");
+		Assert.True(zombies.isPlayingAnimation);
+		Assert.Equal(0f, Fill);
+		Assert.True(Game.Shown("disabled_state"));
+	}
+
+	[Fact]
+	public void KarmaPowerIsAsStrongAsTheFill()
+	{
+		Game.NewPlayer();
+		Karma((int)gConstants.KarmaType.LollyWall, gEconomy.generalSettings.midKarma);
+		float time = UpgradeValue(gConstants.KarmaType.LollyWall, 1);
+		World.Click("karmaBtn");
+		World.Wait(time - 0.2f);
+		Assert.True(cSpawner.coinRefData.shieldLeftWall.activeSelf);
+		World.Wait(0.4f);
+		Assert.False(cSpawner.coinRefData.shieldLeftWall.activeSelf);
+	}
+
+	[Theory]
+	[InlineData(gConstants.KarmaType.LollyWallSuper)]
+	[InlineData(gConstants.KarmaType.MegaDozerSuper)]
+	[InlineData(gConstants.KarmaType.GumBalls)]
+	public void EachKarmaTypeOfTheJungleTableLaunchesItsPower(gConstants.KarmaType type)
+	{
+		Game.NewPlayer();
+		Karma((int)type, gEconomy.generalSettings.maxKarma);
+		int throws = Mathf.RoundToInt(cData.GetPushForAngryMonkeyMegaDozer(gEconomy.generalSettings.maxKarma));
+		Rigidbody coin = gSimulation.tableItems_Ocean[0].instance.GetComponent<Rigidbody>();
+		World.Click("karmaBtn");
+		World.Wait(0.2f);
+		Assert.Equal(type == gConstants.KarmaType.LollyWallSuper, PigmeUmbrella.islaunched);
+		Assert.Equal(type == gConstants.KarmaType.MegaDozerSuper, Game.Shown("angryMonkey(Clone)"));
+		Assert.Equal(type == gConstants.KarmaType.GumBalls, coin.velocity.z < 0f);
+		if (type == gConstants.KarmaType.MegaDozerSuper) Assert.Equal(throws, MonkeyCoconutAnimation.powerValue);
+	}
+
+	[Fact]
+	public void APotionLaunchesTheChosenPowerAtFullKarma()
+	{
+		Game.NewPlayer();
+		cMasterPrefs.Instance.InstantKarmaCount = 1;
+		World.Click("karmaPotionBtn");
+		Assert.Equal("1", Game.Label("instantKarmaCount"));
+		Assert.False(Game.Shown("instantKarmaBuyBtn"));
+		World.Click("instantKarmaShieldBtn");
+		Assert.False(Game.Shown("instantKarmaDialogGroup"));
+		Assert.Equal(0, cMasterPrefs.Instance.InstantKarmaCount);
+		Assert.Equal(1, cMasterPrefs.Instance.InstantKarmaUsedCount);
+		Assert.Equal("0", Game.Label("karmaPotionCount"));
+		Assert.Equal(0f, Fill);
+		World.Wait(UpgradeValue(gConstants.KarmaType.CoinShield, 2) - 0.2f);
+		Assert.True(cTableShields.isShieldActive());
+		World.Wait(0.4f);
+		Assert.False(cTableShields.isShieldActive());
+	}
+
+	[Fact]
+	public void PotionCannonFiresItsCoinsAndTheDozerPushes()
+	{
+		Game.NewPlayer();
+		cMasterPrefs.Instance.InstantKarmaCount = 2;
+		World.Click("karmaPotionBtn");
+		World.Click("instantKarmaCannonBtn");
+		int balls = (int)UpgradeValue(gConstants.KarmaType.CoinCannon, 2);
+		World.Wait(balls * 0.5f);
+		Assert.Equal(balls, UnityEngine.Object.FindObjectsOfType<Transform>().Count(t => t.name == "coinSmall(Clone)"));
+		Rigidbody coin = gSimulation.tableItems_Ocean[0].instance.GetComponent<Rigidbody>();
+		World.Click("karmaPotionBtn");
+		World.Click("instantKarmaDozerBtn");
+		Assert.True(coin.velocity.z < 0f);
+	}
+
+	[Fact]
+	public void WithNoPotionThePowersAreRefusedAndBuyLeadsToTheShop()
+	{
+		Game.NewPlayer();
+		World.Click("karmaPotionBtn");
+		Assert.True(Game.Shown("instantKarmaBuyBtn"));
+		World.Click("instantKarmaShieldBtn");
+		Assert.False(cTableShields.isShieldActive());
+		Assert.Equal(0, cMasterPrefs.Instance.InstantKarmaUsedCount);
+		World.Click("instantKarmaBuyBtn");
+		World.Wait(0.2f);
+		Assert.Equal(cUI.UI.shop, cUI.activeId);
+	}
+
+	[Fact]
+	public void TutorialArrowsShowUntilThePlayerDoesWhatTheyPointAt()
+	{
+		Game.NewPlayer();
+		Assert.True(Game.Shown("tapHere") && Game.Shown("KarmaUsageTutorialArrow"));
+		Assert.False(Game.Shown("tutorialArrowKarma"));
+		World.Click("DropZone");
+		Assert.False(Game.Shown("tapHere"));
+		Karma((int)gConstants.KarmaType.LollyWalls, gEconomy.generalSettings.maxKarma);
+		World.Click("karmaBtn");
+		Assert.False(Game.Shown("KarmaUsageTutorialArrow"));
+		World.Wait(gSimulation.xpMuteTime);
+		cMasterPrefs.Instance.XP = gEconomy.levels[2].exp;
+		cBanker.CollectCoin(0.5f);
+		Assert.True(Game.Shown("tutorialArrowKarma"));
+		World.Click("karmaPotionBtn");
+		Assert.False(Game.Shown("tutorialArrowKarma"));
+		Engine.Quit();
+		Game.Restart();
+		Assert.False(Game.Shown("tapHere") || Game.Shown("tutorialArrowKarma") || Game.Shown("KarmaUsageTutorialArrow"));
 	}
 }

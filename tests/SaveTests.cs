@@ -163,16 +163,6 @@ public class SaveTests
 		Assert.Equal(10, cPool.GetPrizeFromNeededPools().id);
 	}
 
-	[Fact]
-	public void TutorialStepIsShownUntilMarkedCompleteInTheSave()
-	{
-		Game.NewPlayer();
-		Assert.True(cTutorialData.ShouldShowTutorial(TutorialSteps.tStepTapHere));
-		cTutorialData.MarkTutorialStepComplete(TutorialSteps.tStepTapHere);
-		Game.Restart();
-		Assert.False(cTutorialData.ShouldShowTutorial(TutorialSteps.tStepTapHere));
-	}
-
 	[Theory]
 	[InlineData(TutorialSteps.tStepMainMenu, 1, false)]
 	[InlineData(TutorialSteps.tStepMainMenu, 3, true)]

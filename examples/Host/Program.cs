@@ -1,6 +1,7 @@
 // The host program: starts the server stand-in (serving the online settings file given as the argument, if any)
 // and the game, then reads commands, one a line: click NAME, fall TAG [left|right], wait SECONDS, quit.
-// What the screen shows is printed: each label's text as it changes, each dialog and button shown.
+// What the screen shows is printed: each label's text as it changes, each dialog and button shown,
+// the HUD's limiter icons, karma bar and tutorial arrows, the objects that come on the table.
 using System;
 using System.Globalization;
 using System.IO;
@@ -18,13 +19,14 @@ public static class Program
 			string n = go.name.ToLowerInvariant();
 			if (n.Contains("dialog") || n.Contains("dlg")) Console.WriteLine("[dialog] " + go.name);
 			else if (n.StartsWith("btn")) Console.WriteLine("[button] " + go.name);
+			else if ((go.name.EndsWith("(Clone)") && go.tag == "Untagged") || go.transform.root.name == "InactiveReferences") Console.WriteLine("[object] " + go.name);
 		};
 		World.Start();
 		World.Wait(Engine.FrameTime);
 		mmAdsManager ads = mmAdsManager.getInstance();
 		Console.WriteLine("ad switches (" + mmSDKDelegate.getInstance().storeId() + "): video " + ads.vedioAdsSwitchOn + ", menu spot " + ads.menuSpotSwitchOn
 			+ ", main spot " + ads.mainSpotSwitchOn + ", main time spot " + ads.mainTimeSpotSwitchOn + ", quest spot " + ads.questSpotSwithOn);
-		ShowLimiter();
+		ShowIcons();
 		Console.WriteLine("ready: " + Commands);
 		string line;
 		while ((line = Console.ReadLine()) != null)
@@ -41,13 +43,13 @@ public static class Program
 					float seconds;
 					if (!float.TryParse(arg, NumberStyles.Float, CultureInfo.InvariantCulture, out seconds)) { Console.WriteLine("wait SECONDS"); break; }
 					World.Wait(seconds);
-					ShowLimiter();
+					ShowIcons();
 					Console.WriteLine("(" + seconds + " s later)");
 					break;
 				case "click":
 					if (!World.Click(arg)) Console.WriteLine("nothing named '" + arg + "' on screen takes a tap");
 					else World.Wait(Engine.FrameTime);
-					ShowLimiter();
+					ShowIcons();
 					break;
 				case "fall":
 					string[] fall = arg.Split(' ', StringSplitOptions.RemoveEmptyEntries);
@@ -60,6 +62,7 @@ public static class Program
 						World.Fall(fall[0], side);
 						World.Wait(Engine.FrameTime);
 					}
+					ShowIcons();
 					break;
 				default:
 					Console.WriteLine(Commands);
@@ -70,14 +73,17 @@ public static class Program
 
 	const string Commands = "click NAME | fall TAG [left|right] | wait SECONDS | quit";
 	static readonly string[] Sides = { "Left", "Right" };
-	static string sLimiter;
+	static readonly string[] Arrows = { "tapHere", "tutorialArrow", "tutorialArrowMenu", "tutorialArrowKarma", "questTutorialArrow", "KarmaUsageTutorialArrow" };
+	static string sIcons;
 
-	// The HUD's limiter icons (objects, not labels), printed when they change.
-	static void ShowLimiter()
+	// The HUD's limiter icons, karma bar and tutorial arrows (objects, not labels), printed when they change.
+	static void ShowIcons()
 	{
-		string icons = "";
+		string icons = "limiter: ";
 		for (int i = 1; i <= 5; i++) icons += GameObject.Find("limiter" + i) != null ? "o" : ".";
-		if (icons != sLimiter) Console.WriteLine("  limiter: " + icons);
-		sLimiter = icons;
+		icons += "  karma: " + string.Concat(Enumerable.Range(0, 4).Select(i => GameObject.Find("karmaFill" + i + "Obj") != null ? "o" : "."));
+		icons += "  arrows:" + string.Concat(Arrows.Where(a => GameObject.Find(a) != null).Select(a => " " + a));
+		if (icons != sIcons) Console.WriteLine("  " + icons);
+		sIcons = icons;
 	}
 }

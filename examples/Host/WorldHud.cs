@@ -16,6 +16,8 @@ public static partial class World
 		hud.karmaBlink.gameObject.AddComponent<UISprite>();
 		hud.tapHere.AddComponent<Renderer>();
 		hud.tapHere.AddComponent<TapHereAnim>();
+		hud.karmaBtn.AddComponent<eKarmaBtnClick>();
+		hud.karmaPotionBtn.AddComponent<eKarmaPotionClick>();
 		hud.specialOfferBtn.AddComponent<eBuySpecialSaleOffer>();
 		hud.freeCupidBtn.AddComponent<eEventRewardBtnClick>().rewardDialog = BuildHudDialogs(ui);
 		hud.devBtnSpawner.name = "btnSpawner";
@@ -48,11 +50,21 @@ public static partial class World
 		dlg.fbDlgOKBtn.transform.SetParent(dlg.fbLoadinglgGroup.transform, false);
 		dlg.fbDlgOKBtn.AddComponent<eHudDialogCloseClick>();
 		foreach (GameObject dialog in new[] { dlg.dialogBlocker, dlg.fbLoadinglgGroup, dlg.bumperSaleOffer, dlg.specialSaleOffer, dlg.EventSaleOffer,
-			dlg.welcomeDialogGroup, dlg.dlgLevelUpGroup, dlg.dlgZombieGroup })
+			dlg.welcomeDialogGroup, dlg.dlgLevelUpGroup, dlg.dlgZombieGroup, dlg.instantKarmaDialogGroup })
 		{
 			dialog.SetActive(false);
 			Make("btnClose", dialog.transform).AddComponent<eHudDialogCloseClick>();
 		}
+
+		// the karma potion's dialog: its count, a button for each power a potion launches, the way to the shop
+		Transform instant = dlg.instantKarmaDialogGroup.transform;
+		dlg.instantKarmaCount.transform.SetParent(instant, false);
+		dlg.instantKarmaDlgCount.transform.SetParent(instant, false);
+		dlg.instantKarmaBuyBtn.transform.SetParent(instant, false);
+		dlg.instantKarmaBuyBtn.AddComponent<eInstantKarmaBuyClick>();
+		InstantKarmaBtn(dlg.instantKarmaShieldBtn, instant, gConstants.KarmaType.CoinShield);
+		InstantKarmaBtn(dlg.instantKarmaCannonBtn, instant, gConstants.KarmaType.CoinCannon);
+		InstantKarmaBtn(dlg.instantKarmaDozerBtn, instant, gConstants.KarmaType.MegaDozer);
 
 		Transform wish = dlg.GrantAWishEventRewardDlg.transform;
 		Make<eGrantAWishBtnClicks>("btnRefillKarma", wish).wishType = GrantAWishRewardTypes.refillKarma;
@@ -103,6 +115,12 @@ public static partial class World
 		ButtonMessage(Make("btnRewardGoldBars", bank.rewardSelectUI.transform), bank, "GoldBarsClicked");
 		ButtonMessage(bank.okBtn, bank, "OkClicked");
 		return bank;
+	}
+
+	static void InstantKarmaBtn(GameObject button, Transform dialog, gConstants.KarmaType power)
+	{
+		button.transform.SetParent(dialog, false);
+		button.AddComponent<eInstantKarmaClick>().power = power;
 	}
 
 	static void ButtonMessage(GameObject button, Component target, string functionName)

@@ -13,6 +13,7 @@ public static class cQuest
 		NGUITools.SetActive(refs.questCard.questCardDialog, true);
 		RefresCellUnLockedLabel(questId);
 		cAudio.UpdateMusicOnQuestScene(true);
+		cHud.CompleteTutorialStep(TutorialSteps.tStepUpcomingPrizeChange);
 		cLoadingView.Hide();
 	}
 

@@ -1,6 +1,7 @@
 // Replacement for iTween (the tweening library), written from the game's calls only (FadeTo, Hash, StopByName,
 // LoopType): a fade really moves the object's alpha over its time, looping as asked. Not iTween's code.
 using System.Collections;
+using System.Linq;
 using UnityEngine;
 
 public class iTween : MonoBehaviour
@@ -32,7 +33,7 @@ public class iTween : MonoBehaviour
 
 	public static void StopByName(string name)
 	{
-		foreach (iTween t in FindObjectsOfType<iTween>()) if (t.mName == name) Destroy(t);
+		foreach (iTween t in Engine.Live().SelectMany(g => g.GetComponents<iTween>()).ToList()) if (t.mName == name) Destroy(t);
 	}
 
 	float Alpha

@@ -22,7 +22,7 @@ namespace UnityEngine
 
 		/// <summary>Raised when a UILabel's text changes (label, text).</summary>
 		public static Action<Component, string> LabelChanged;
-		/// <summary>Raised when an object becomes active in the hierarchy.</summary>
+		/// <summary>Raised when an object becomes active in the hierarchy, or an active copy is made.</summary>
 		public static Action<GameObject> ObjectShown;
 
 		public static void AddScene(string name, Action build) { sScenes[name] = build; }
@@ -212,6 +212,7 @@ namespace UnityEngine
 						b.awoken = true; Send(b, "Awake");
 						if (b.enabled) Send(b, "OnEnable");
 					}
+			if (copy.activeInHierarchy && ObjectShown != null) ObjectShown(copy);
 			return original is GameObject ? copy : (Object)map[original];
 		}
 

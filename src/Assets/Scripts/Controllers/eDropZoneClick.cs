@@ -18,5 +18,6 @@ public class eDropZoneClick : MonoBehaviour
 		cSpawner.DoSpawn(cSpawner.coinRefData.coin, transform.position, transform.rotation, true);
 		cBanker.DoTapCoinDropCalculations();
 		cData.ResetPrizeCoinLimit();
+		cHud.CompleteTutorialStep(TutorialSteps.tStepTapHere);
 	}
 }

@@ -30,6 +30,7 @@ public static class cHud
 		UpdatePrizeDropperBar();
 		UpdateBottomRightBtns();
 		CheckDevelopmentBuild(gSimulation.isDevelopmentBuild);
+		UpdateTutorialArrows();
 	}
 
 	public static void SetCoinText(string coins)
@@ -81,6 +82,7 @@ public static class cHud
 		UpdateXP();
 		cAudio.PlaySound(cAudio.Sound.levelUp);
 		cHudDialogs.ShowLevelUpDialog(level);
+		UpdateTutorialArrows();
 	}
 
 	// The bar fills by karma level (min, mid, max); it blinks when full, and its power can't be used below min.
@@ -153,6 +155,24 @@ public static class cHud
 	public static bool isPowerUpActive()
 	{
 		return cTableShields.isShieldActive() || cTable.pigmyAmbush;
+	}
+
+	// Each tutorial arrow shows while its step should (cTutorialData), until the player does what it points at.
+	public static void UpdateTutorialArrows()
+	{
+		bool tapHere = cTutorialData.ShouldShowTutorial(TutorialSteps.tStepTapHere);
+		NGUITools.SetActive(refs.tapHere, tapHere);
+		NGUITools.SetActive(refs.tutorialArrow, tapHere);
+		NGUITools.SetActive(refs.tutorialArrowMenu, cTutorialData.ShouldShowTutorial(TutorialSteps.tStepMainMenu));
+		NGUITools.SetActive(refs.tutorialArrowKarma, cTutorialData.ShouldShowTutorial(TutorialSteps.tStepKarmaPortion));
+		NGUITools.SetActive(refs.questTutorialArrow, cTutorialData.ShouldShowTutorial(TutorialSteps.tStepUpcomingPrizeChange));
+		NGUITools.SetActive(refs.KarmaUsageTutorialArrow, cTutorialData.ShouldShowKarmaUsedStep());
+	}
+
+	public static void CompleteTutorialStep(TutorialSteps step)
+	{
+		cTutorialData.MarkTutorialStepComplete(step);
+		UpdateTutorialArrows();
 	}
 
 	public static void CheckDevelopmentBuild(bool isDevelopmentBuild)

@@ -87,6 +87,17 @@ public static class cHudDialogs
 		Show(refs.dlgLevelUpGroup);
 	}
 
+	// The karma potion's dialog: the potions left and the powers one launches, or the way to the shop with none.
+	public static void ShowInstantKarmaDialog()
+	{
+		int potions = cMasterPrefs.Instance.InstantKarmaCount;
+		refs.instantKarmaCount.text = potions.ToString();
+		NGUITools.SetActive(refs.instantKarmaDlgCount, potions > 0);
+		NGUITools.SetActive(refs.instantKarmaBuyBtn, potions == 0);
+		cAudio.PlaySound(cAudio.Sound.InstantKarmaOpen);
+		Show(refs.instantKarmaDialogGroup);
+	}
+
 	public static void ShowZombieDialog()
 	{
 		Show(refs.dlgZombieGroup);

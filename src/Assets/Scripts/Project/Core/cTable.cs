@@ -7,6 +7,7 @@ public static class cTable
 	const float shakeInterval = 0.1f;
 	const float cometSpeed = 10f;
 	const float cometLife = 3f;
+	const float cannonInterval = 0.5f;
 
 	// karma ids of the event powers (gEconomy.upgradesKarma "id_level"), as CEventDialogs numbers them
 	const int eventQuakeId = 6;
@@ -37,6 +38,66 @@ public static class cTable
 
 	#region Powers
 
+	// The karma power of that type on the jungle table, as strong as cData makes it for its upgrade level and the fill.
+	public static void LaunchKarmaPower(int karmaType)
+	{
+		switch ((gConstants.KarmaType)karmaType)
+		{
+			case gConstants.KarmaType.LollyWalls:
+				ZombieQuake(cData.GetMonkeyDrumDuration());
+				break;
+			case gConstants.KarmaType.LollyWallSuper:
+				pigmyAmbush = true;
+				PigmeUmbrella.ActivatePigmeUmbrella();
+				PigmeUmbrella.launchPigmeUmbrella();
+				break;
+			case gConstants.KarmaType.MegaDozerSuper:
+				SendAngryMonkey(Mathf.RoundToInt(cData.GetPushForAngryMonkeyMegaDozer(cTableCurrentKarmas.GetKarmaFillForCurrentTable())));
+				break;
+			case gConstants.KarmaType.LollyWall:
+				cTableFence.LaunchFenceShield(cData.GetTimeForFence());
+				break;
+			case gConstants.KarmaType.GumBalls:
+				mTornado spirit = cData.GetSpirtInfo();
+				Wind(spirit.duration, spirit.force);
+				break;
+		}
+	}
+
+	// A karma potion's power: as strong as at full karma; the table's own karma stays as it was.
+	public static void LaunchInstantKarma(gConstants.KarmaType power)
+	{
+		float karma = cTableCurrentKarmas.GetKarmaFillForCurrentTable();
+		cTableCurrentKarmas.SetKarmaFillForCurrentTable(gEconomy.generalSettings.maxKarma);
+		switch (power)
+		{
+			case gConstants.KarmaType.CoinShield:
+				cTableShields.LaunchShields();
+				break;
+			case gConstants.KarmaType.CoinCannon:
+				PigmeUmbrella.coinsLeft = cData.GetBallsForCoinCannon();
+				cUI.permanentRefs.StartCoroutine(FireCannon());
+				break;
+			case gConstants.KarmaType.MegaDozer:
+				// the dozer pushes the coins to the front as far as cData says, for its upgrade's time
+				int level = cUpgradesData.GetUpgradeLevel(UpgradeType.Karma, (int)gConstants.KarmaType.MegaDozer);
+				cAudio.PlaySound(cAudio.Sound.megaDozer);
+				cUI.permanentRefs.StartCoroutine(Shake(EventPowerValue((int)gConstants.KarmaType.MegaDozer, level), Vector3.back * cData.GetPushForMegaDozer()));
+				break;
+		}
+		cTableCurrentKarmas.SetKarmaFillForCurrentTable(karma);
+	}
+
+	// The pigmies' cannons fire the coins left, one at a time from each side in turn.
+	static IEnumerator FireCannon()
+	{
+		while (PigmeUmbrella.coinsLeft > 0)
+		{
+			PigmeUmbrella.FireCoins();
+			yield return new WaitForSeconds(cannonInterval);
+		}
+	}
+
 	public static void DoCoinQuake()
 	{
 		Quake(cData.GetQuakeDuration());
@@ -44,7 +105,12 @@ public static class cTable
 
 	public static void DoEventCoinQuakeEgypt(int level)
 	{
-		float duration = EventPowerValue(eventQuakeId, level);
+		ZombieQuake(EventPowerValue(eventQuakeId, level));
+	}
+
+	// The zombies come up and shake the table for the duration.
+	static void ZombieQuake(float duration)
+	{
 		ZombieHelper zombies = Object.FindObjectOfType<ZombieHelper>();
 		zombies.ZombifyAnimation(duration);
 		zombies.Invoke("HideZombies", duration);
@@ -61,8 +127,13 @@ public static class cTable
 	// A wind that blows the coins to the front.
 	public static void DoEventSpirt(int level)
 	{
+		Wind(EventPowerValue(eventSpirtId, level), 1f);
+	}
+
+	static void Wind(float duration, float force)
+	{
 		cAudio.PlaySound(cAudio.Sound.tornado);
-		cUI.permanentRefs.StartCoroutine(Shake(EventPowerValue(eventSpirtId, level), Vector3.back));
+		cUI.permanentRefs.StartCoroutine(Shake(duration, Vector3.back * force));
 	}
 
 	// Jolts every item on the table towards push, until the duration is over.
@@ -94,7 +165,12 @@ public static class cTable
 	// The angry monkey walks in, throws its coconuts, one a turn, and walks back.
 	public static void ActivateEventAngryMonkeyMegaDozer(int level)
 	{
-		MonkeyCoconutAnimation.powerValue = (int)EventPowerValue(eventMegaDozerId, level);
+		SendAngryMonkey((int)EventPowerValue(eventMegaDozerId, level));
+	}
+
+	static void SendAngryMonkey(int throws)
+	{
+		MonkeyCoconutAnimation.powerValue = throws;
 		GameObject monkey = (GameObject)Object.Instantiate(cSpawner.coinRefData.angryMonkey);
 		monkey.SetActive(true);
 		cAudio.PlaySound(cAudio.Sound.megaDozer);

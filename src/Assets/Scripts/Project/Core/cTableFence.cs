@@ -1,14 +1,19 @@
 using System.Collections;
 using UnityEngine;
 
-// The event's fence shield: the side walls stand for the time of the power's level.
+// The fence shield: the side walls stand for the power's time (the event's by its level, the karma power's by cData).
 public static class cTableFence
 {
 	const int fenceId = 9;
 
 	public static void LaunchEventFenceShield(int level)
 	{
-		cUI.permanentRefs.StartCoroutine(RaiseFence(cTable.EventPowerValue(fenceId, level)));
+		LaunchFenceShield(cTable.EventPowerValue(fenceId, level));
+	}
+
+	public static void LaunchFenceShield(float duration)
+	{
+		cUI.permanentRefs.StartCoroutine(RaiseFence(duration));
 	}
 
 	static IEnumerator RaiseFence(float duration)

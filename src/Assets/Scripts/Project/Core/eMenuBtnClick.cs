@@ -6,6 +6,7 @@ public class eMenuBtnClick : MonoBehaviour
 
 	void OnClick()
 	{
+		cHud.CompleteTutorialStep(TutorialSteps.tStepMainMenu);
 		cUI.SetUI(ui);
 	}
 }
