@@ -169,6 +169,16 @@ public class LabQuestTests
 	}
 
 	[Fact]
+	public void TheNextCardsPrizesAreNeededOnceACardIsComplete()
+	{
+		Game.Open(cUI.UI.quest);
+		UnlockCard(1);
+		mQuestCell cell = gEconomy.questCardsList[2].cellsList.First(c => c.type == QuestPartType.Prize);
+		Assert.True(cPool.IsNeededPrizeAvailable());
+		Assert.Equal(cell.prizeId, cPool.GetPrizeFromNeededPools().id);
+	}
+
+	[Fact]
 	public void Quest70HidesTheCrown()
 	{
 		Game.Open(cUI.UI.quest);

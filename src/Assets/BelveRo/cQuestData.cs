@@ -55,8 +55,8 @@ public static class cQuestData {
 
     private static void UnlockNextQuest() {
         cMasterPrefs.Instance.CurrentQuestCard = cMasterPrefs.Instance.CurrentQuestCard + 1;
-        cPool.InitializeNeededPool((int)gConstants.TableLeagues.Jungle);
         cMasterPrefs.Instance.currentQuestCardState = ResetCardStates(cMasterPrefs.Instance.CurrentQuestCard);
+        cPool.InitializeNeededPool((int)gConstants.TableLeagues.Jungle);
         cQuest.SetQuestCardLocked(cMasterPrefs.Instance.CurrentQuestCard - 1);
         cQuest.isQuestCompleted = true;
         cLeaderboards.ValidateQuestCardsAchievement();
