@@ -140,13 +140,17 @@ public class LabQuestTests
 	}
 
 	[Fact]
-	public void TheQuestScreenShowsTheCardAndUnlockedCells()
+	public void TheQuestScreenShowsTheCardAndACellTapUnlocksAReadyCell()
 	{
 		Game.Open(cUI.UI.quest);
 		Assert.Equal("任务1", Game.Label("headerLbl"));
-		cQuestData.UnlockQuestCell(1, 0);
+		mQuestCell cell = gEconomy.questCardsList[1].cellsList[0];
+		World.Click("cellsList0");
+		Assert.Equal("0/3", Game.Label("cellsUnlockedLabel"));
+		cMasterPrefs.Instance.AddTablePrizeCount(cMasterPrefs.Instance.TableId, cell.prizeId, cell.prizeColor, cell.quantity);
+		World.Click("cellsList0");
 		Assert.True(cQuestData.IsQuestCellUnLocked(1, 0));
-		Assert.Equal("1/" + gEconomy.questCardsList[1].questCells, Game.Label("cellsUnlockedLabel"));
+		Assert.Equal("1/3", Game.Label("cellsUnlockedLabel"));
 		Assert.False(Locked(1));
 		Assert.True(Locked(2));
 	}

@@ -79,6 +79,10 @@ public static partial class World
 		quest.questCard = dialog.AddComponent<cQuestCardBuilder>();
 		quest.questCard.questCardDialog = dialog;
 		Engine.Fill(quest.questCard, 12).RewardGroup.AddComponent<TweenScale>();
+		for (int cell = 0; cell < 12; cell++)
+		{
+			quest.questCard.questCellRefs.cellsList[cell].AddComponent<eQuestCellClick>().cellId = cell;
+		}
 		Engine.Fill(quest, 7);
 		quest.questIslands[6].gameObject.AddComponent<TweenScale>().style = UITweener.Style.PingPong;
 		for (int tier = 1; tier <= cQuestData.MAX_QUEST; tier++)

@@ -117,70 +117,79 @@ public static class cQuestData {
         mQuestCard questCard = gEconomy.questCardsList[tierId];
         int readyQuestCellCount = 0;
         for (int cellId = 0; cellId < questCard.questCells; cellId++) {
-            mQuestCell cell = (mQuestCell)questCard.cellsList[cellId];
-            bool isAlreadyUnLocked = IsQuestCellUnLocked(tierId, cellId);
-            if (isAlreadyUnLocked) {
-                continue;
-            }
-            switch (cell.type) {
-                case QuestPartType.Flying:
-                    if (cData.HasEnoughBonusCoins(cell.quantity)) {
-                        readyQuestCellCount++;
-                    }
-                    break;
-                case QuestPartType.Paw:
-                    if (cData.HasEnoughPartyBucks(cell.quantity)) {
-                        readyQuestCellCount++;
-                    }
-                    break;
-                case QuestPartType.Prize:
-                    if (cPrizeData.HasEnoughPrize(cMasterPrefs.Instance.TableId, cell.prizeId, cell.prizeColor, cell.quantity)) {
-                        readyQuestCellCount++;
-                    }
-                    break;
-                case QuestPartType.Chip:
-                    if (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, cell.prizeId) >= cell.quantity) {
-                        readyQuestCellCount++;
-                    }
-                    break;
-                case QuestPartType.Karma:
-                    if (cUpgradesData.GetUpgradeLevel(UpgradeType.Karma, cell.prizeId) >= cell.quantity) {
-                        readyQuestCellCount++;
-                    }
-                    break;
-                case QuestPartType.Level:
-                    if (cUpgradesData.GetUpgradeLevel(UpgradeType.Special, cell.prizeId) >= cell.quantity) {
-                        readyQuestCellCount++;
-                    }
-                    break;
-                case QuestPartType.CoinScored:
-                    if (cMasterPrefs.Instance.CoinScore >= cell.quantity) {
-                        readyQuestCellCount++;
-                    }
-                    break;
-                case QuestPartType.Diamonds:
-                    if (cMasterPrefs.Instance.Diamonds >= cell.quantity) {
-                        readyQuestCellCount++;
-                    }
-                    break;
-                case QuestPartType.Combo:
-                    if (cMasterPrefs.Instance.SlotWinUsedCount >= cell.quantity) {
-                        readyQuestCellCount++;
-                    }
-                    break;
-                case QuestPartType.Spin:
-                    if (cMasterPrefs.Instance.SpinWheelUsedCount >= cell.quantity) {
-                        readyQuestCellCount++;
-                    }
-                    break;
-                case QuestPartType.Ability:
-                    if (cMasterPrefs.Instance.InstantKarmaUsedCount >= cell.quantity) {
-                        readyQuestCellCount++;
-                    }
-                    break;
+            if (IsQuestCellReadyToUnlock(tierId, cellId)) {
+                readyQuestCellCount++;
             }
         }
         return readyQuestCellCount;
+    }
+
+    public static bool IsQuestCellReadyToUnlock(int tierId, int cellId) {
+        mQuestCard questCard = gEconomy.questCardsList[tierId];
+        int readyQuestCellCount = 0;
+        mQuestCell cell = (mQuestCell)questCard.cellsList[cellId];
+        bool isAlreadyUnLocked = IsQuestCellUnLocked(tierId, cellId);
+        if (isAlreadyUnLocked) {
+            return false;
+        }
+        switch (cell.type) {
+            case QuestPartType.Flying:
+                if (cData.HasEnoughBonusCoins(cell.quantity)) {
+                    readyQuestCellCount++;
+                }
+                break;
+            case QuestPartType.Paw:
+                if (cData.HasEnoughPartyBucks(cell.quantity)) {
+                    readyQuestCellCount++;
+                }
+                break;
+            case QuestPartType.Prize:
+                if (cPrizeData.HasEnoughPrize(cMasterPrefs.Instance.TableId, cell.prizeId, cell.prizeColor, cell.quantity)) {
+                    readyQuestCellCount++;
+                }
+                break;
+            case QuestPartType.Chip:
+                if (cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, cell.prizeId) >= cell.quantity) {
+                    readyQuestCellCount++;
+                }
+                break;
+            case QuestPartType.Karma:
+                if (cUpgradesData.GetUpgradeLevel(UpgradeType.Karma, cell.prizeId) >= cell.quantity) {
+                    readyQuestCellCount++;
+                }
+                break;
+            case QuestPartType.Level:
+                if (cUpgradesData.GetUpgradeLevel(UpgradeType.Special, cell.prizeId) >= cell.quantity) {
+                    readyQuestCellCount++;
+                }
+                break;
+            case QuestPartType.CoinScored:
+                if (cMasterPrefs.Instance.CoinScore >= cell.quantity) {
+                    readyQuestCellCount++;
+                }
+                break;
+            case QuestPartType.Diamonds:
+                if (cMasterPrefs.Instance.Diamonds >= cell.quantity) {
+                    readyQuestCellCount++;
+                }
+                break;
+            case QuestPartType.Combo:
+                if (cMasterPrefs.Instance.SlotWinUsedCount >= cell.quantity) {
+                    readyQuestCellCount++;
+                }
+                break;
+            case QuestPartType.Spin:
+                if (cMasterPrefs.Instance.SpinWheelUsedCount >= cell.quantity) {
+                    readyQuestCellCount++;
+                }
+                break;
+            case QuestPartType.Ability:
+                if (cMasterPrefs.Instance.InstantKarmaUsedCount >= cell.quantity) {
+                    readyQuestCellCount++;
+                }
+                break;
+        }
+        return readyQuestCellCount > 0;
     }
 
     private static int GetCalculatedStateFromCardData(int cardState) {
