@@ -6,16 +6,16 @@ using Xunit;
 /// <summary>Jobs 7 and 9: the coin lab and the quests.</summary>
 public class LabQuestTests
 {
-	static int YellowCount(mRecipe recipe) { return cPrizeData.GetCountForPrizeWithColor(cMasterPrefs.TABLE_ID_MAIN, recipe.prize1, 0); }
+	static int YellowCount(mRecipe recipe) { return cPrizeData.GetCountForPrizeWithColor(cMasterPrefs.Instance.TableId, recipe.prize1, 0); }
 
 	static int Level(int coinId) { return cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, coinId); }
 
 	static mRecipe GiveRecipe(int coinId)
 	{
 		mRecipe recipe = cData.GetRecipeForUpgrade(UpgradeType.Chip, coinId, Level(coinId));
-		cMasterPrefs.Instance.AddTablePrizeCount(cMasterPrefs.TABLE_ID_MAIN, recipe.prize1, 0, recipe.prize1Count);
-		cMasterPrefs.Instance.AddTablePrizeCount(cMasterPrefs.TABLE_ID_MAIN, recipe.prize2, 1, recipe.prize2Count);
-		cMasterPrefs.Instance.AddTablePrizeCount(cMasterPrefs.TABLE_ID_MAIN, recipe.prize3, 2, recipe.prize3Count);
+		cMasterPrefs.Instance.AddTablePrizeCount(cMasterPrefs.Instance.TableId, recipe.prize1, 0, recipe.prize1Count);
+		cMasterPrefs.Instance.AddTablePrizeCount(cMasterPrefs.Instance.TableId, recipe.prize2, 1, recipe.prize2Count);
+		cMasterPrefs.Instance.AddTablePrizeCount(cMasterPrefs.Instance.TableId, recipe.prize3, 2, recipe.prize3Count);
 		return recipe;
 	}
 

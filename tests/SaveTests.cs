@@ -111,7 +111,7 @@ public class SaveTests
 		Game.NewPlayer();
 		Assert.Equal(0, cUpgradesData.GetRecepiesReadyCount());
 		mRecipe recipe = cData.GetRecipeForUpgrade(UpgradeType.Chip, 2, 1);
-		cPrizeData.AddPrize(Main, recipe.prize1, 0);
+		cPrizeData.AddPrize(cMasterPrefs.Instance.TableId, recipe.prize1, 0);
 		Assert.Equal(2, cUpgradesData.GetFirstUpgradeReadyId(UpgradeType.Chip));
 		cUpgradesData.StartUpgradeResearch(UpgradeType.Chip, 2);
 		Assert.True(cUpgradesData.IsUpgradeInProgress(UpgradeType.Chip, 2));

@@ -285,7 +285,7 @@ public static class cCoinLab
 
 	static int GetTableId(bool isForSecondTable)
 	{
-		return isForSecondTable ? cMasterPrefs.TABLE_ID_JUNGLE : cMasterPrefs.TABLE_ID_MAIN;
+		return isForSecondTable ? cMasterPrefs.TABLE_ID_JUNGLE : cMasterPrefs.Instance.TableId;
 	}
 
 	static int GetResearchSeconds(int level)
