@@ -10,9 +10,9 @@ public class LabQuestTests
 
 	static int Level(int coinId) { return cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, coinId); }
 
-	static mRecipe GiveRecipe(int coinId)
+	static mRecipe GiveRecipe(int id, UpgradeType type = UpgradeType.Chip)
 	{
-		mRecipe recipe = cData.GetRecipeForUpgrade(UpgradeType.Chip, coinId, Level(coinId));
+		mRecipe recipe = cData.GetRecipeForUpgrade(type, id, cUpgradesData.GetUpgradeLevel(type, id));
 		cMasterPrefs.Instance.AddTablePrizeCount(cMasterPrefs.Instance.TableId, recipe.prize1, 0, recipe.prize1Count);
 		cMasterPrefs.Instance.AddTablePrizeCount(cMasterPrefs.Instance.TableId, recipe.prize2, 1, recipe.prize2Count);
 		cMasterPrefs.Instance.AddTablePrizeCount(cMasterPrefs.Instance.TableId, recipe.prize3, 2, recipe.prize3Count);
@@ -71,6 +71,19 @@ public class LabQuestTests
 		World.Click("btnCloseDollars");
 		World.Click("instantChip1");
 		Assert.Equal((level + 1).ToString(), Game.Label("levelLabelChip1"));
+	}
+
+	[Fact]
+	public void KarmaResearchIsRefusedUntilItsQuestCardIsRevealed()
+	{
+		Game.Open(cUI.UI.coinLab);
+		GiveRecipe(9, UpgradeType.Karma);
+		World.Click("tab_karma");
+		World.Click("researchKarma9");
+		Assert.False(cUpgradesData.IsUpgradeInProgress(UpgradeType.Karma, 9));
+		cMasterPrefs.Instance.CurrentQuestCard = 31;
+		World.Click("researchKarma9");
+		Assert.True(cUpgradesData.IsUpgradeInProgress(UpgradeType.Karma, 9));
 	}
 
 	[Fact]

@@ -101,7 +101,7 @@ public static class cUpgradesData {
         return false;
     }
 
-    private static bool IsCorrespondingCardUnlocked(int karmaId) {
+    public static bool IsCorrespondingCardUnlocked(int karmaId) {
         switch (karmaId) {
             case cMasterTable.CONST_PROPERTY_TORNADO:
                 return cQuestData.IsQuestCardRevealed(4);

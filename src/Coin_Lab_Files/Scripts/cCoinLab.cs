@@ -108,7 +108,7 @@ public static class cCoinLab
 
 	public static void StartResearch(int upgradeId)
 	{
-		if (GetResearches().Any() || !cUpgradesData.IsValidUpgrade(cUpgradesData.GetUpgradeLevel(currentTab, upgradeId)) || !HasRecipe(upgradeId))
+		if (GetResearches().Any() || !cUpgradesData.IsValidUpgrade(cUpgradesData.GetUpgradeLevel(currentTab, upgradeId)) || IsCardLocked(upgradeId) || !HasRecipe(upgradeId))
 		{
 			return;
 		}
@@ -129,7 +129,7 @@ public static class cCoinLab
 	public static void DoInstantUpgrade(int upgradeId)
 	{
 		int level = cUpgradesData.GetUpgradeLevel(currentTab, upgradeId);
-		if (cUpgradesData.IsUpgradeInProgress(currentTab, upgradeId) || !cUpgradesData.IsValidUpgrade(level) || !HasRecipe(upgradeId) || !PayDollars(GetResearchSeconds(level)))
+		if (cUpgradesData.IsUpgradeInProgress(currentTab, upgradeId) || !cUpgradesData.IsValidUpgrade(level) || IsCardLocked(upgradeId) || !HasRecipe(upgradeId) || !PayDollars(GetResearchSeconds(level)))
 		{
 			return;
 		}
@@ -281,6 +281,12 @@ public static class cCoinLab
 	static bool IsForSecondTable(UpgradeType type, int upgradeId)
 	{
 		return type == UpgradeType.Karma && upgradeId >= 9;
+	}
+
+	// A karma power waits for its quest card, as cUpgradesData's readiness does.
+	static bool IsCardLocked(int upgradeId)
+	{
+		return currentTab == UpgradeType.Karma && !cUpgradesData.IsCorrespondingCardUnlocked(upgradeId);
 	}
 
 	static int GetTableId(bool isForSecondTable)
