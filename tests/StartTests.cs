@@ -20,6 +20,22 @@ public class StartTests
 	}
 
 	[Fact]
+	public void CoinsDroppedBeforeQuittingStayOnTheTableAlsoWhenQuittingFromAScreen()
+	{
+		Game.NewPlayer();
+		int coins = cData.GetTableCoinsCount();
+		World.Click("DropZone");
+		Engine.Quit();
+		Game.Restart();
+		Assert.Equal(coins + 1, cData.GetTableCoinsCount());
+		cUI.SetUI(cUI.UI.coinLab);
+		World.Wait(0.2f);
+		Engine.Quit();
+		Game.Restart();
+		Assert.Equal(coins + 1, cData.GetTableCoinsCount());
+	}
+
+	[Fact]
 	public void BackAfterTimeAwayGetsOfflineRegenAndTheWelcomeBack()
 	{
 		Game.NewPlayer();

@@ -55,6 +55,10 @@ public class cGameController : MonoBehaviour
 
 	void OnApplicationQuit()
 	{
+		if (cUI.activeId == cUI.UI.mainMenu)
+		{
+			cMasterPrefs.Instance.CopyTableItemsToPrefsData();
+		}
 		cMasterPrefs.Instance.LastTimeStamp = cNotifications.ConvertToUnixTimestamp(DateTime.UtcNow);
 	}
 
