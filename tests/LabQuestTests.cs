@@ -6,16 +6,16 @@ using Xunit;
 /// <summary>Jobs 7 and 9: the coin lab and the quests.</summary>
 public class LabQuestTests
 {
-	static int YellowCount(mRecipe recipe) { return cPrizeData.GetCountForPrizeWithColor(cMasterPrefs.TABLE_ID_MAIN, recipe.prize1, 0); }
+	static int YellowCount(mRecipe recipe) { return cPrizeData.GetCountForPrizeWithColor(cMasterPrefs.Instance.TableId, recipe.prize1, 0); }
 
 	static int Level(int coinId) { return cUpgradesData.GetUpgradeLevel(UpgradeType.Chip, coinId); }
 
-	static mRecipe GiveRecipe(int coinId)
+	static mRecipe GiveRecipe(int id, UpgradeType type = UpgradeType.Chip)
 	{
-		mRecipe recipe = cData.GetRecipeForUpgrade(UpgradeType.Chip, coinId, Level(coinId));
-		cMasterPrefs.Instance.AddTablePrizeCount(cMasterPrefs.TABLE_ID_MAIN, recipe.prize1, 0, recipe.prize1Count);
-		cMasterPrefs.Instance.AddTablePrizeCount(cMasterPrefs.TABLE_ID_MAIN, recipe.prize2, 1, recipe.prize2Count);
-		cMasterPrefs.Instance.AddTablePrizeCount(cMasterPrefs.TABLE_ID_MAIN, recipe.prize3, 2, recipe.prize3Count);
+		mRecipe recipe = cData.GetRecipeForUpgrade(type, id, cUpgradesData.GetUpgradeLevel(type, id));
+		cMasterPrefs.Instance.AddTablePrizeCount(cMasterPrefs.Instance.TableId, recipe.prize1, 0, recipe.prize1Count);
+		cMasterPrefs.Instance.AddTablePrizeCount(cMasterPrefs.Instance.TableId, recipe.prize2, 1, recipe.prize2Count);
+		cMasterPrefs.Instance.AddTablePrizeCount(cMasterPrefs.Instance.TableId, recipe.prize3, 2, recipe.prize3Count);
 		return recipe;
 	}
 
@@ -71,6 +71,19 @@ public class LabQuestTests
 		World.Click("btnCloseDollars");
 		World.Click("instantChip1");
 		Assert.Equal((level + 1).ToString(), Game.Label("levelLabelChip1"));
+	}
+
+	[Fact]
+	public void KarmaResearchIsRefusedUntilItsQuestCardIsRevealed()
+	{
+		Game.Open(cUI.UI.coinLab);
+		GiveRecipe(9, UpgradeType.Karma);
+		World.Click("tab_karma");
+		World.Click("researchKarma9");
+		Assert.False(cUpgradesData.IsUpgradeInProgress(UpgradeType.Karma, 9));
+		cMasterPrefs.Instance.CurrentQuestCard = 31;
+		World.Click("researchKarma9");
+		Assert.True(cUpgradesData.IsUpgradeInProgress(UpgradeType.Karma, 9));
 	}
 
 	[Fact]
@@ -140,13 +153,17 @@ public class LabQuestTests
 	}
 
 	[Fact]
-	public void TheQuestScreenShowsTheCardAndUnlockedCells()
+	public void TheQuestScreenShowsTheCardAndACellTapUnlocksAReadyCell()
 	{
 		Game.Open(cUI.UI.quest);
 		Assert.Equal("任务1", Game.Label("headerLbl"));
-		cQuestData.UnlockQuestCell(1, 0);
+		mQuestCell cell = gEconomy.questCardsList[1].cellsList[0];
+		World.Click("cellsList0");
+		Assert.Equal("0/3", Game.Label("cellsUnlockedLabel"));
+		cMasterPrefs.Instance.AddTablePrizeCount(cMasterPrefs.Instance.TableId, cell.prizeId, cell.prizeColor, cell.quantity);
+		World.Click("cellsList0");
 		Assert.True(cQuestData.IsQuestCellUnLocked(1, 0));
-		Assert.Equal("1/" + gEconomy.questCardsList[1].questCells, Game.Label("cellsUnlockedLabel"));
+		Assert.Equal("1/3", Game.Label("cellsUnlockedLabel"));
 		Assert.False(Locked(1));
 		Assert.True(Locked(2));
 	}
@@ -166,6 +183,16 @@ public class LabQuestTests
 		Assert.Equal(coins + card.rewardQuantity, cMasterPrefs.Instance.Coins);
 		Assert.Equal(card.questCells + "/" + card.questCells, Game.Label("cellsUnlockedLabel"));
 		Assert.False(Locked(tier + 1));
+	}
+
+	[Fact]
+	public void TheNextCardsPrizesAreNeededOnceACardIsComplete()
+	{
+		Game.Open(cUI.UI.quest);
+		UnlockCard(1);
+		mQuestCell cell = gEconomy.questCardsList[2].cellsList.First(c => c.type == QuestPartType.Prize);
+		Assert.True(cPool.IsNeededPrizeAvailable());
+		Assert.Equal(cell.prizeId, cPool.GetPrizeFromNeededPools().id);
 	}
 
 	[Fact]

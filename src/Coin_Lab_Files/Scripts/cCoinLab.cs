@@ -108,7 +108,7 @@ public static class cCoinLab
 
 	public static void StartResearch(int upgradeId)
 	{
-		if (GetResearches().Any() || !cUpgradesData.IsValidUpgrade(cUpgradesData.GetUpgradeLevel(currentTab, upgradeId)) || !HasRecipe(upgradeId))
+		if (GetResearches().Any() || !cUpgradesData.IsValidUpgrade(cUpgradesData.GetUpgradeLevel(currentTab, upgradeId)) || IsCardLocked(upgradeId) || !HasRecipe(upgradeId))
 		{
 			return;
 		}
@@ -129,7 +129,7 @@ public static class cCoinLab
 	public static void DoInstantUpgrade(int upgradeId)
 	{
 		int level = cUpgradesData.GetUpgradeLevel(currentTab, upgradeId);
-		if (cUpgradesData.IsUpgradeInProgress(currentTab, upgradeId) || !cUpgradesData.IsValidUpgrade(level) || !HasRecipe(upgradeId) || !PayDollars(GetResearchSeconds(level)))
+		if (cUpgradesData.IsUpgradeInProgress(currentTab, upgradeId) || !cUpgradesData.IsValidUpgrade(level) || IsCardLocked(upgradeId) || !HasRecipe(upgradeId) || !PayDollars(GetResearchSeconds(level)))
 		{
 			return;
 		}
@@ -283,9 +283,15 @@ public static class cCoinLab
 		return type == UpgradeType.Karma && upgradeId >= 9;
 	}
 
+	// A karma power waits for its quest card, as cUpgradesData's readiness does.
+	static bool IsCardLocked(int upgradeId)
+	{
+		return currentTab == UpgradeType.Karma && !cUpgradesData.IsCorrespondingCardUnlocked(upgradeId);
+	}
+
 	static int GetTableId(bool isForSecondTable)
 	{
-		return isForSecondTable ? cMasterPrefs.TABLE_ID_JUNGLE : cMasterPrefs.TABLE_ID_MAIN;
+		return isForSecondTable ? cMasterPrefs.TABLE_ID_JUNGLE : cMasterPrefs.Instance.TableId;
 	}
 
 	static int GetResearchSeconds(int level)
