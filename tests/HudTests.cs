@@ -12,11 +12,17 @@ public class HudTests
 		typeof(cEventsManager).GetField(name + "EndDate").SetValue(null, DateTime.Now.AddDays(1));
 	}
 
+	static void Fall(GameObject item) { GameObject.Find("FrontCollector").SendMessage("OnTriggerEnter", item.GetComponent<Collider>()); }
+
+	// The prize bar's last coin drops a prize and the event's prize; that one banked opens the event's dialog, with its music.
 	static void OpenEventReward(string eventName)
 	{
 		Game.NewPlayer();
 		EventToday(eventName + "EventPrize");
-		cHudDialogs.ShowEventRewardsCollectDialog();
+		cMasterPrefs.Instance.PrizeDropperCoins = gEconomy.levels[cMasterPrefs.Instance.Level].PrizeDropRate - 1;
+		Fall(cSpawner.TableSpawn(cSpawner.coinRefData.coin));
+		Fall(GameObject.Find(cEventsManager.GetEventGameObject().name + "(Clone)"));
+		Assert.True(Game.Shown("cupidSound"));
 	}
 
 	[Fact]
@@ -125,6 +131,7 @@ public class HudTests
 		int prizes = GameObject.FindGameObjectsWithTag("prize").Length;
 		World.Click(wish);
 		Assert.False(Game.Shown("GrantAWishEventRewardDlg"));
+		Assert.False(Game.Shown("cupidSound"));
 		if (wish == "btnRefillKarma") Assert.Equal(gEconomy.generalSettings.maxKarma, cTableCurrentKarmas.GetKarmaFillForCurrentTable());
 		if (wish == "btnFillPrizeBar") Assert.Equal(prizes + 1, GameObject.FindGameObjectsWithTag("prize").Length);
 		if (wish == "btnRefillCoins") Assert.Equal(cData.GetRegenMax().ToString(), Game.Label("coinText"));

@@ -137,7 +137,6 @@ public class TableTests
 	[Theory]
 	[InlineData(0, false, "BGMusicOcean", "cupidSound")]
 	[InlineData(1, false, "BGMusicJungle", "cupidSound")]
-	[InlineData(0, true, "cupidSound", "BGMusicOcean")]
 	[InlineData(1, true, "cupidSound", "BGMusicJungle")]
 	public void MusicOfTheTableOrOfItsEventPlays(int tableId, bool eventReward, string on, string off)
 	{

@@ -78,6 +78,12 @@ public static partial class World
 			refs.prizes[i].AddComponent<MeshCollider>();
 			refs.prizes[i].AddComponent<pOriginalPrizeState>().prizeId = i + 1;
 		}
+		foreach (GameObject eventPrize in refs.eventPrize)
+		{
+			eventPrize.tag = "EventPrefab";
+			eventPrize.AddComponent<Rigidbody>();
+			eventPrize.AddComponent<BoxCollider>();
+		}
 		// a prefab: hidden until the power sends a copy in
 		refs.angryMonkey.SetActive(false);
 		refs.angryMonkey.AddComponent<Animator>();

@@ -49,6 +49,15 @@ public class cFrontCollector : MonoBehaviour
 			return;
 		}
 
+		// the event's prize: the event's music on this table and its reward dialog, until the dialog closes
+		if (item.tag == "EventPrefab")
+		{
+			cTable.isOceanTableEventReward = cTable.IsOceanTable();
+			cTable.isJungleTableEventReward = cTable.IsJungleTable();
+			cAudio.UpdateMusic();
+			cHudDialogs.ShowEventRewardsCollectDialog();
+		}
+
 		Action<float> collect;
 		if (bank.TryGetValue(item.tag, out collect))
 		{

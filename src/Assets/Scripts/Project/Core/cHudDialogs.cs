@@ -156,6 +156,8 @@ public static class cHudDialogs
 		Hide(refs.scienceEventRewardDialog);
 		Hide(refs.GrantAWishEventRewardDlg);
 		Hide(refs.BreakEggsEventRewardsDlg);
+		cHud.HideEventParticlesInScene();
+		cAudio.UpdateMusic();
 	}
 
 	public static void ShowMultiPowerupEventRewardsCollectDialog()

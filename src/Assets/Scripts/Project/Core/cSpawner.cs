@@ -83,6 +83,11 @@ public static class cSpawner
 	{
 		mPoolPrize prize = cPool.GetPrizeFromAllThreePools();
 		DoPrizeSpawn(prize.id, prize.color);
+		// while an event is on, its prize comes along
+		if (cEventsManager.isEventValid())
+		{
+			DoPrizeSpawn(cEventsManager.GetEventGameObject(), false);
+		}
 	}
 
 	public static void MultiPrizeSpawn(List<int> prizeIds)
