@@ -161,10 +161,12 @@ public class HudTests
 		int coins = cMasterPrefs.Instance.Coins;
 		World.Click("freeCupidBtn");
 		Assert.False(Game.Shown("freeCupidBtn"));
+		Assert.True(Game.Shown("dialogBlocker"));
 		World.Click("btnRewardCoins");
 		Assert.Contains(cMasterPrefs.Instance.Coins - coins, new[] { 25, 50 });
 		World.Click("okBtn");
 		Assert.False(Game.Shown("eventRewardBankDlg"));
+		Assert.False(Game.Shown("dialogBlocker"));
 	}
 
 	[Theory]

@@ -9,6 +9,6 @@ public class eEventRewardBtnClick : MonoBehaviour
 	{
 		cMasterPrefs.Instance.ShouldShowEventRewardBtn = false;
 		cHud.UpdateBottomRightBtns();
-		rewardDialog.InitializeDlg();
+		cHudDialogs.ShowEventRewardBankDialog(rewardDialog);
 	}
 }

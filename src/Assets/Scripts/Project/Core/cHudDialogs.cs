@@ -160,6 +160,13 @@ public static class cHudDialogs
 		cAudio.UpdateMusic();
 	}
 
+	// the reward bank of the HUD's event reward button: its OK closes it (CloseDialog)
+	public static void ShowEventRewardBankDialog(cEventRewardBankDlg dialog)
+	{
+		Show(dialog.gameObject);
+		dialog.InitializeDlg();
+	}
+
 	public static void ShowMultiPowerupEventRewardsCollectDialog()
 	{
 		Show(refs.MultipowerEventRewardDlg);
