@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 7 and 9: the coin lab and the quests.</summary>
+/// <summary>Jobs 7, 9 and 27: the coin lab, the quests and their fireworks.</summary>
 public class LabQuestTests
 {
 	static int YellowCount(mRecipe recipe) { return cPrizeData.GetCountForPrizeWithColor(cMasterPrefs.TABLE_ID_MAIN, recipe.prize1, 0); }
@@ -166,6 +166,26 @@ public class LabQuestTests
 		Assert.Equal(coins + card.rewardQuantity, cMasterPrefs.Instance.Coins);
 		Assert.Equal(card.questCells + "/" + card.questCells, Game.Label("cellsUnlockedLabel"));
 		Assert.False(Locked(tier + 1));
+	}
+
+	static int Bursts(string name) { return UnityEngine.Object.FindObjectsOfType<Transform>().Count(t => t.name.EndsWith(name + "(Clone)")); }
+
+	[Fact]
+	public void ACompletedCardBurstsQuestFireworksForTwelveSecondsAndTheTablesComeBackOnClose()
+	{
+		Game.Open(cUI.UI.quest);
+		UnlockCard(cMasterPrefs.Instance.CurrentQuestCard);
+		World.Wait(12.5f);
+		int bursts = Bursts("FireworksQuest");
+		Assert.True(bursts > 10);
+		World.Wait(3f);
+		Assert.Equal(bursts, Bursts("FireworksQuest"));
+		World.Click("backBtn");
+		World.Wait(0.2f);
+		cFireworks.StartFireworks();
+		World.Wait(1f);
+		Assert.True(Bursts("Fireworks") > 0);
+		Assert.Equal(bursts, Bursts("FireworksQuest"));
 	}
 
 	[Fact]

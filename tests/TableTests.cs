@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 3, 4, 5, 14, 26, 27 and 29: the coin table, its collectors, powers, dev spawner, audio and fireworks.</summary>
+/// <summary>Jobs 3, 4, 5, 14, 26 and 29: the coin table, its collectors, powers, dev spawner and audio.</summary>
 public class TableTests
 {
 	static pInactiveReferences Refs { get { return cSpawner.coinRefData; } }
@@ -158,18 +158,6 @@ public class TableTests
 		cMasterPrefs.Instance.AfxSoundOn = true;
 		cAudio.PlaySound(cAudio.Sound.karmaCoin);
 		Assert.True(cAudio.timeStamps.ContainsKey(cAudio.Sound.karmaCoin));
-	}
-
-	[Fact]
-	public void FireworksBurstForTwelveSecondsThenStop()
-	{
-		Game.NewPlayer();
-		cFireworks.StartFireworks();
-		World.Wait(12.5f);
-		int bursts = Object.FindObjectsOfType<Transform>().Count(t => t.name.Contains("Fireworks(Clone)"));
-		Assert.True(bursts > 10);
-		World.Wait(3f);
-		Assert.True(Object.FindObjectsOfType<Transform>().Count(t => t.name.Contains("Fireworks(Clone)")) == bursts);
 	}
 
 	[Theory]

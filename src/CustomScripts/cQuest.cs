@@ -19,6 +19,7 @@ public static class cQuest
 	public static void OnClose()
 	{
 		cAudio.UpdateMusicOnQuestScene(false);
+		cFireworks.StopFireworks();
 		refs = null;
 	}
 
@@ -30,6 +31,8 @@ public static class cQuest
 		{
 			isQuestCompleted = false;
 			refs.questCard.AnimateReward();
+			cFireworks.isQuestFireWork = true;
+			cFireworks.StartFireworks();
 		}
 	}
 

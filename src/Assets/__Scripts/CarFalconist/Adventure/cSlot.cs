@@ -94,6 +94,7 @@ public static class cSlot
 	{
 		// Update music when changing scenes
 		cAudio.UpdateMusicVolumeSlotScene( isSlotSceneStart:false );
+		cFireworks.StopFireworks();
 	}
 
 	public static void ShowMoreGoldBarsRequired()
