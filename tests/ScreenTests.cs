@@ -141,12 +141,14 @@ public class ScreenTests
 	{
 		Game.Open(cUI.UI.grandWheel);
 		pUIGrandWheelReferences refs = GameObject.Find("UIGrandWheelReferences").GetComponent<pUIGrandWheelReferences>();
-		GameObject cloud = refs.cloudSprites[0].gameObject;
-		refs.runCloud(cloud, true);
-		Assert.Equal(470f, cloud.transform.localPosition.x);
-		World.Wait(31f);
-		Assert.Equal(-470f, cloud.transform.localPosition.x, 2);
-		refs.onFinish(cloud.GetComponent<TweenPosition>());
-		Assert.Equal(470f, cloud.transform.localPosition.x);
+		Transform cloud = refs.cloudSprites[0].transform;
+		for (int run = 0; run < 2; run++)
+		{
+			TweenPosition tween = cloud.GetComponent<TweenPosition>();
+			World.Wait(tween.delay + tween.duration - 0.5f);
+			Assert.InRange(cloud.localPosition.x, -470f, -400f);
+			World.Wait(0.5f);
+			Assert.Equal(470f, cloud.localPosition.x);
+		}
 	}
 }

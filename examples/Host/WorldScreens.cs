@@ -82,7 +82,9 @@ public static partial class World
 
 	static void BuildSceneWheel()
 	{
-		Make<pUIGrandWheelReferences>("UIGrandWheelReferences", Make("SceneGroup").transform).btnClose.AddComponent<eMenuBtnClick>();
+		pUIGrandWheelReferences wheel = Make<pUIGrandWheelReferences>("UIGrandWheelReferences", Make("SceneGroup").transform);
+		wheel.btnClose.AddComponent<eMenuBtnClick>();
+		wheel.gameObject.AddComponent<eWheelSceneLoaded>();
 	}
 
 	static void BuildScenePrizes()

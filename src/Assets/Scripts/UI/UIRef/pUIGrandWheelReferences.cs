@@ -119,6 +119,8 @@ public class pUIGrandWheelReferences : MonoBehaviour
 		tween.duration = Random.Range(20f,30f);
 		tween.from = cloudSprite.transform.localPosition;
 		tween.to = new Vector3(-470,cloudSprite.transform.localPosition.y,cloudSprite.transform.localPosition.z);	   
+		tween.eventReceiver = gameObject;
+		tween.callWhenFinished = "onFinish";
 		tween.Play(true);
 		
 	}
