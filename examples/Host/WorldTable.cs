@@ -92,6 +92,12 @@ public static partial class World
 			refs.prizes[i].AddComponent<MeshCollider>();
 			refs.prizes[i].AddComponent<pOriginalPrizeState>().prizeId = i + 1;
 		}
+		foreach (GameObject eventPrize in refs.eventPrize)
+		{
+			eventPrize.tag = "EventPrefab";
+			eventPrize.AddComponent<Rigidbody>();
+			eventPrize.AddComponent<BoxCollider>();
+		}
 		// a prefab: hidden until the power sends a copy in; it walks from the front onto the table and throws ahead of it
 		refs.angryMonkey.SetActive(false);
 		refs.angryMonkey.AddComponent<Animator>();

@@ -20,6 +20,7 @@ public static class cQuest
 	public static void OnClose()
 	{
 		cAudio.UpdateMusicOnQuestScene(false);
+		cFireworks.StopFireworks();
 		refs = null;
 	}
 
@@ -31,6 +32,8 @@ public static class cQuest
 		{
 			isQuestCompleted = false;
 			refs.questCard.AnimateReward();
+			cFireworks.isQuestFireWork = true;
+			cFireworks.StartFireworks();
 		}
 	}
 

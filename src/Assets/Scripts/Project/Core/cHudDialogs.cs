@@ -167,6 +167,15 @@ public static class cHudDialogs
 		Hide(refs.scienceEventRewardDialog);
 		Hide(refs.GrantAWishEventRewardDlg);
 		Hide(refs.BreakEggsEventRewardsDlg);
+		cHud.HideEventParticlesInScene();
+		cAudio.UpdateMusic();
+	}
+
+	// the reward bank of the HUD's event reward button: its OK closes it (CloseDialog)
+	public static void ShowEventRewardBankDialog(cEventRewardBankDlg dialog)
+	{
+		Show(dialog.gameObject);
+		dialog.InitializeDlg();
 	}
 
 	public static void ShowMultiPowerupEventRewardsCollectDialog()
