@@ -19,7 +19,7 @@ public static class Program
 			string n = go.name.ToLowerInvariant();
 			if (n.Contains("dialog") || n.Contains("dlg")) Console.WriteLine("[dialog] " + go.name);
 			else if (n.StartsWith("btn")) Console.WriteLine("[button] " + go.name);
-			else if ((go.name.EndsWith("(Clone)") && go.tag == "Untagged") || go.transform.root.name == "InactiveReferences") Console.WriteLine("[object] " + go.name);
+			else if ((go.name.EndsWith("(Clone)") && ShownTags.Contains(go.tag)) || go.transform.root.name == "InactiveReferences") Console.WriteLine("[object] " + go.name);
 		};
 		World.Start();
 		World.Wait(Engine.FrameTime);
@@ -73,6 +73,8 @@ public static class Program
 
 	const string Commands = "click NAME | fall TAG [left|right] | wait SECONDS | quit";
 	static readonly string[] Sides = { "Left", "Right" };
+	// the copies printed as they come: prizes, the event's prize and the powers' objects, not the coins
+	static readonly string[] ShownTags = { "Untagged", "prize", "EventPrefab" };
 	static readonly string[] Arrows = { "tapHere", "tutorialArrow", "tutorialArrowMenu", "tutorialArrowKarma", "questTutorialArrow", "KarmaUsageTutorialArrow" };
 	static string sIcons;
 
