@@ -13,16 +13,14 @@ public class HudTests
 		typeof(cEventsManager).GetField(name + "EndDate").SetValue(null, DateTime.Now.AddDays(1));
 	}
 
-	static void Fall(GameObject item) { GameObject.Find("FrontCollector").SendMessage("OnTriggerEnter", item.GetComponent<Collider>()); }
-
 	// The prize bar's last coin drops a prize and the event's prize; that one banked opens the event's dialog, with its music.
 	static void OpenEventReward(string eventName)
 	{
 		Game.NewPlayer();
 		EventToday(eventName + "EventPrize");
 		cMasterPrefs.Instance.PrizeDropperCoins = gEconomy.levels[cMasterPrefs.Instance.Level].PrizeDropRate - 1;
-		Fall(cSpawner.TableSpawn(cSpawner.coinRefData.coin));
-		Fall(GameObject.Find(cEventsManager.GetEventGameObject().name + "(Clone)"));
+		World.Fall("coin");
+		Assert.True(World.Fall("EventPrefab"));
 		Assert.True(Game.Shown("cupidSound"));
 	}
 
