@@ -166,6 +166,19 @@ public class LabQuestTests
 		Assert.Equal("1/3", Game.Label("cellsUnlockedLabel"));
 		Assert.False(Locked(1));
 		Assert.True(Locked(2));
+		// the finished card stays on screen and takes no tap; reopened, the screen shows the next card
+		UnlockCard(1);
+		cell = gEconomy.questCardsList[2].cellsList[0];
+		cMasterPrefs.Instance.AddTablePrizeCount(cMasterPrefs.Instance.TableId, cell.prizeId, cell.prizeColor, cell.quantity);
+		World.Click("cellsList0");
+		Assert.False(cQuestData.IsQuestCellUnLocked(2, 0));
+		World.Click("backBtn");
+		World.Wait(0.2f);
+		World.Click("btnQuest");
+		World.Wait(0.2f);
+		Assert.Equal("任务2", Game.Label("headerLbl"));
+		World.Click("cellsList0");
+		Assert.True(cQuestData.IsQuestCellUnLocked(2, 0));
 	}
 
 	[Fact]

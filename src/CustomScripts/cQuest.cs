@@ -4,11 +4,13 @@ public static class cQuest
 {
 	public static pUIQuestReferences refs;
 	public static bool isQuestCompleted;
+	// the card on screen: the one the player reached when the screen opened
+	public static int questId;
 
 	public static void OnOpen(GameObject activeKit)
 	{
 		refs = activeKit.GetComponent<pUIQuestReferences>();
-		int questId = Mathf.Min(cMasterPrefs.Instance.CurrentQuestCard, cQuestData.MAX_QUEST);
+		questId = Mathf.Min(cMasterPrefs.Instance.CurrentQuestCard, cQuestData.MAX_QUEST);
 		refs.questCard.SetQuestCard(questId);
 		NGUITools.SetActive(refs.questCard.questCardDialog, true);
 		RefresCellUnLockedLabel(questId);

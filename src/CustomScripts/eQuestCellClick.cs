@@ -6,10 +6,9 @@ public class eQuestCellClick : MonoBehaviour
 
 	void OnClick()
 	{
-		int tierId = Mathf.Min(cMasterPrefs.Instance.CurrentQuestCard, cQuestData.MAX_QUEST);
-		if (cQuestData.IsQuestCellReadyToUnlock(tierId, cellId))
+		if (cQuestData.IsQuestCellReadyToUnlock(cQuest.questId, cellId))
 		{
-			cQuestData.UnlockQuestCell(tierId, cellId);
+			cQuestData.UnlockQuestCell(cQuest.questId, cellId);
 		}
 	}
 }
