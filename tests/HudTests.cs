@@ -13,15 +13,33 @@ public class HudTests
 		typeof(cEventsManager).GetField(name + "EndDate").SetValue(null, DateTime.Now.AddDays(1));
 	}
 
-	// The prize bar's last coin drops a prize and the event's prize; that one banked opens the event's dialog, with its music.
-	static void OpenEventReward(string eventName)
+	// The prize bar's last coin drops a prize and the event's prize, which brings the event's music.
+	static void DropEventPrize(string eventName)
 	{
 		Game.NewPlayer();
 		EventToday(eventName + "EventPrize");
 		cMasterPrefs.Instance.PrizeDropperCoins = gEconomy.levels[cMasterPrefs.Instance.Level].PrizeDropRate - 1;
 		World.Fall("coin");
+		Assert.True(Game.Shown("cupidSound"));
+	}
+
+	// The event's prize banked opens the event's dialog, with its music.
+	static void OpenEventReward(string eventName)
+	{
+		DropEventPrize(eventName);
 		Assert.True(World.Fall("EventPrefab"));
 		Assert.True(Game.Shown("cupidSound"));
+	}
+
+	[Fact]
+	public void AnEventPrizeBankedAfterItsEventEndsOpensNoDialogAndStopsTheEventMusic()
+	{
+		DropEventPrize("GrantAWish");
+		cEventsManager.GrantAWishEventPrizeEndDate = DateTime.Now.AddDays(-1);
+		World.Fall("EventPrefab");
+		Assert.False(Game.Shown("GrantAWishEventRewardDlg"));
+		Assert.False(cTable.isJungleTableEventReward);
+		Assert.False(Game.Shown("cupidSound"));
 	}
 
 	[Fact]
@@ -130,7 +148,8 @@ public class HudTests
 		int prizes = GameObject.FindGameObjectsWithTag("prize").Length;
 		World.Click(wish);
 		Assert.False(Game.Shown("GrantAWishEventRewardDlg"));
-		Assert.False(Game.Shown("cupidSound"));
+		// the prize bar's prize brings another event prize, and its music
+		Assert.Equal(wish == "btnFillPrizeBar", Game.Shown("cupidSound"));
 		if (wish == "btnRefillKarma") Assert.Equal(gEconomy.generalSettings.maxKarma, cTableCurrentKarmas.GetKarmaFillForCurrentTable());
 		if (wish == "btnFillPrizeBar") Assert.Equal(prizes + 1, GameObject.FindGameObjectsWithTag("prize").Length);
 		if (wish == "btnRefillCoins") Assert.Equal(cData.GetRegenMax().ToString(), Game.Label("coinText"));
@@ -314,10 +333,10 @@ public class HudTests
 	}
 
 	[Fact]
-	public void PotionCannonFiresItsCoinsAndTheDozerPushes()
+	public void PotionCannonFiresItsCoinsTheDozerPushesAndTheQuakeShakes()
 	{
 		Game.NewPlayer();
-		cMasterPrefs.Instance.InstantKarmaCount = 2;
+		cMasterPrefs.Instance.InstantKarmaCount = 3;
 		World.Click("karmaPotionBtn");
 		World.Click("instantKarmaCannonBtn");
 		int balls = (int)UpgradeValue(gConstants.KarmaType.CoinCannon, 2);
@@ -327,6 +346,36 @@ public class HudTests
 		World.Click("karmaPotionBtn");
 		World.Click("instantKarmaDozerBtn");
 		Assert.True(coin.velocity.z < 0f);
+		float y = coin.velocity.y;
+		World.Click("karmaPotionBtn");
+		World.Click("instantCoinQuakeBtn");
+		Assert.True(coin.velocity.y > y);
+		Assert.Equal(0, cMasterPrefs.Instance.InstantKarmaCount);
+		Assert.Equal(3, cMasterPrefs.Instance.InstantKarmaUsedCount);
+	}
+
+	[Fact]
+	public void ThePotionsTornadoWaitsForItsQuestCard()
+	{
+		Game.NewPlayer();
+		cMasterPrefs.Instance.InstantKarmaCount = 1;
+		World.Click("karmaPotionBtn");
+		Assert.False(World.Click("instantTornadoBtn"));
+		World.Click("tornadoLockBtn");
+		Assert.True(Game.Shown("instantKarmaPowerLockedDialogGroup"));
+		Assert.Equal(1, cMasterPrefs.Instance.InstantKarmaCount);
+		World.Click("btnClose");
+		Assert.False(Game.Shown("instantKarmaPowerLockedDialogGroup"));
+		Assert.True(Game.Shown("instantKarmaDialogGroup"));
+		World.Click("btnClose");
+		cMasterPrefs.Instance.CurrentQuestCard = 4;
+		World.Click("karmaPotionBtn");
+		Assert.False(Game.Shown("tornadoLockBtn"));
+		Rigidbody coin = gSimulation.tableItems_Ocean[0].instance.GetComponent<Rigidbody>();
+		float z = coin.velocity.z;
+		World.Click("instantTornadoBtn");
+		Assert.True(coin.velocity.z < z);
+		Assert.Equal(0, cMasterPrefs.Instance.InstantKarmaCount);
 	}
 
 	[Fact]

@@ -50,7 +50,8 @@ public static partial class World
 		dlg.fbDlgOKBtn.transform.SetParent(dlg.fbLoadinglgGroup.transform, false);
 		dlg.fbDlgOKBtn.AddComponent<eHudDialogCloseClick>();
 		foreach (GameObject dialog in new[] { dlg.dialogBlocker, dlg.fbLoadinglgGroup, dlg.bumperSaleOffer, dlg.specialSaleOffer, dlg.EventSaleOffer,
-			dlg.welcomeDialogGroup, dlg.dlgLevelUpGroup, dlg.dlgZombieGroup, dlg.instantKarmaDialogGroup })
+			dlg.welcomeDialogGroup, dlg.dlgLevelUpGroup, dlg.dlgZombieGroup, dlg.instantKarmaDialogGroup,
+			dlg.instantKarmaPowerLockedDialogGroup })
 		{
 			dialog.SetActive(false);
 			Make("btnClose", dialog.transform).AddComponent<eHudDialogCloseClick>();
@@ -65,6 +66,12 @@ public static partial class World
 		InstantKarmaBtn(dlg.instantKarmaShieldBtn, instant, gConstants.KarmaType.CoinShield);
 		InstantKarmaBtn(dlg.instantKarmaCannonBtn, instant, gConstants.KarmaType.CoinCannon);
 		InstantKarmaBtn(dlg.instantKarmaDozerBtn, instant, gConstants.KarmaType.MegaDozer);
+		InstantKarmaBtn(dlg.instantCoinQuakeBtn, instant, gConstants.KarmaType.CoinQuake);
+		// the tornado's button stands in its unlocked group; its lock, shown instead, tells it is locked
+		dlg.tornadoUnLockBtn.transform.SetParent(instant, false);
+		InstantKarmaBtn(dlg.instantTornadoBtn, dlg.tornadoUnLockBtn.transform, (gConstants.KarmaType)cMasterTable.CONST_PROPERTY_TORNADO);
+		dlg.tornadoLockBtn.transform.SetParent(instant, false);
+		dlg.tornadoLockBtn.AddComponent<eInstantKarmaLockClick>();
 
 		Transform wish = dlg.GrantAWishEventRewardDlg.transform;
 		Make<eGrantAWishBtnClicks>("btnRefillKarma", wish).wishType = GrantAWishRewardTypes.refillKarma;

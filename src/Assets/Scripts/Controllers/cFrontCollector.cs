@@ -49,13 +49,18 @@ public class cFrontCollector : MonoBehaviour
 			return;
 		}
 
-		// the event's prize: the event's music on this table and its reward dialog, until the dialog closes
+		// the event's prize: its reward dialog, whose closing ends the event's music; with the event over, it ends now
 		if (item.tag == "EventPrefab")
 		{
-			cTable.isOceanTableEventReward = cTable.IsOceanTable();
-			cTable.isJungleTableEventReward = cTable.IsJungleTable();
-			cAudio.UpdateMusic();
-			cHudDialogs.ShowEventRewardsCollectDialog();
+			if (cEventsManager.isEventValid())
+			{
+				cHudDialogs.ShowEventRewardsCollectDialog();
+			}
+			else
+			{
+				cHud.HideEventParticlesInScene();
+				cAudio.UpdateMusic();
+			}
 		}
 
 		Action<float> collect;

@@ -94,8 +94,17 @@ public static class cHudDialogs
 		refs.instantKarmaCount.text = potions.ToString();
 		NGUITools.SetActive(refs.instantKarmaDlgCount, potions > 0);
 		NGUITools.SetActive(refs.instantKarmaBuyBtn, potions == 0);
+		// the tornado waits for its quest card
+		bool tornado = cUpgradesData.IsCorrespondingCardUnlocked(cMasterTable.CONST_PROPERTY_TORNADO);
+		NGUITools.SetActive(refs.tornadoUnLockBtn, tornado);
+		NGUITools.SetActive(refs.tornadoLockBtn, !tornado);
 		cAudio.PlaySound(cAudio.Sound.InstantKarmaOpen);
 		Show(refs.instantKarmaDialogGroup);
+	}
+
+	public static void ShowInstantKarmaPowerLockedDialog()
+	{
+		Show(refs.instantKarmaPowerLockedDialogGroup);
 	}
 
 	public static void ShowZombieDialog()

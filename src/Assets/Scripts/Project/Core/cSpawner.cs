@@ -83,10 +83,13 @@ public static class cSpawner
 	{
 		mPoolPrize prize = cPool.GetPrizeFromAllThreePools();
 		DoPrizeSpawn(prize.id, prize.color);
-		// while an event is on, its prize comes along
+		// while an event is on, its prize comes along, with the event's music on this table while it lies there
 		if (cEventsManager.isEventValid())
 		{
 			DoPrizeSpawn(cEventsManager.GetEventGameObject(), false);
+			cTable.isOceanTableEventReward = cTable.IsOceanTable();
+			cTable.isJungleTableEventReward = cTable.IsJungleTable();
+			cAudio.UpdateMusic();
 		}
 	}
 

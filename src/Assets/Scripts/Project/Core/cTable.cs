@@ -78,6 +78,13 @@ public static class cTable
 				PigmeUmbrella.coinsLeft = cData.GetBallsForCoinCannon();
 				cUI.permanentRefs.StartCoroutine(FireCannon());
 				break;
+			case gConstants.KarmaType.CoinQuake:
+				DoCoinQuake();
+				break;
+			case (gConstants.KarmaType)cMasterTable.CONST_PROPERTY_TORNADO:
+				mTornado tornado = cData.GetTornadoInfo();
+				Wind(tornado.duration, tornado.force);
+				break;
 			case gConstants.KarmaType.MegaDozer:
 				// the dozer pushes the coins to the front as far as cData says, for its upgrade's time
 				int level = cUpgradesData.GetUpgradeLevel(UpgradeType.Karma, (int)gConstants.KarmaType.MegaDozer);
