@@ -60,7 +60,7 @@ public static class cFreeShop
 			cLabNotification.showOfferNotification(kVideoSeenCoinsReward, cLabNotification.OfferType.coins);
 		}
 		
-		cAnalyticsInterface.BankFreeEarned("Video Rewards", "Coins", kVideoSeenCoinsReward);
+		cAnalyticsInterface.BankFreeEarned("Video Rewards", spinReward ? "Spin Tokens" : "Coins", spinReward ? kVideoSeenSpinTokenReward : kVideoSeenCoinsReward);
 	}
 	
 	public static void NoVideoAvailable()

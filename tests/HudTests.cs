@@ -113,11 +113,11 @@ public class HudTests
 		cMultiPowerUpsEvent.Instance.InitMultiPowerUpsDialog();
 		World.Click("multiPowerBox");
 		int count = cMultiPowerUpsEvent.Instance.remaingPowerupCount;
-		Assert.InRange(count, 2, 3);
+		Assert.InRange(count, 2, 4);
 		World.Wait(1.1f);
 		Assert.False(Game.Shown("MultipowerEventRewardDlg"));
-		Assert.Equal(count == 2 ? "Two Powerups" : "Three Powerups", Game.Label("powerUpCountLbl"));
-		foreach (string power in new[] { "kPharaohMagic", "kDozerWall", "kMegaDozer" }.Take(count)) World.Click(power);
+		Assert.Equal(new[] { "Two Powerups", "Three Powerups", "Four Powerups" }[count - 2], Game.Label("powerUpCountLbl"));
+		foreach (string power in new[] { "kPharaohMagic", "kDozerWall", "kMegaDozer", "kCoinQuake" }.Take(count)) World.Click(power);
 		World.Wait(1.1f);
 		Assert.False(Game.Shown("SelectPowerupsEventRewardDlg"));
 		Assert.True(PigmeUmbrella.isActivated);
@@ -369,6 +369,9 @@ public class HudTests
 		Assert.True(Game.Shown("instantKarmaDialogGroup"));
 		World.Click("btnClose");
 		cMasterPrefs.Instance.CurrentQuestCard = 4;
+		cUpgradesData.GetUpgrade(UpgradeType.Karma, cMasterTable.CONST_PROPERTY_TORNADO).upgradelevel = 3;
+		mTornado tornado = cData.GetTornadoInfo();
+		Assert.Same(gTornadoSettings.tornadoList[2], tornado);
 		World.Click("karmaPotionBtn");
 		Assert.False(Game.Shown("tornadoLockBtn"));
 		Rigidbody coin = gSimulation.tableItems_Ocean[0].instance.GetComponent<Rigidbody>();

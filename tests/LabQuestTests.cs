@@ -193,6 +193,7 @@ public class LabQuestTests
 		UnlockCard(tier);
 		Assert.Equal(tier + 1, cMasterPrefs.Instance.CurrentQuestCard);
 		Assert.Equal(0, cMasterPrefs.Instance.currentQuestCardState);
+		Assert.Equal(0, cQuestData.GetQuestCardStateInfo(tier + 2));
 		Assert.Equal(coins + card.rewardQuantity, cMasterPrefs.Instance.Coins);
 		Assert.Equal(card.questCells + "/" + card.questCells, Game.Label("cellsUnlockedLabel"));
 		Assert.False(Locked(tier + 1));

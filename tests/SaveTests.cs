@@ -142,6 +142,7 @@ public class SaveTests
 		cPrizeData.AddPrize(Main, cell.prizeId, cell.prizeColor);
 		cPrizeData.AddPrize(Main, cell.prizeId, cell.prizeColor);
 		Assert.Equal(2, cPrizeData.GetCountForPrizeWithColor(Main, cell.prizeId, cell.prizeColor));
+		Assert.False(cPrizeData.HasEnoughPrize(Main, 11, 0, 1));
 		Assert.Equal(2, cPrizeData.GetAllPrizesCount(Main));
 		Assert.True(cPrizeData.IsImportantPrize(Main, cell.prizeId, cell.prizeColor));
 		Assert.False(cPrizeData.IsImportantPrize(Main, cell.prizeId, (cell.prizeColor + 1) % 3));
@@ -157,6 +158,8 @@ public class SaveTests
 		cPool.InitializeNeededPools();
 		Assert.True(cPool.IsNeededPrizeAvailable());
 		Assert.Equal(cell.prizeId, cPool.GetPrizeFromNeededPools().id);
+		cPool.InitializeNeededPool((int)gConstants.TableLeagues.Ocean);
+		Assert.Equal(cell.prizeId, cPool.neededPoolOcean[0].id);
 		cMasterPrefs.Instance.CurrentQuestCard = cQuestData.MAX_QUEST + 1;
 		cPool.InitializeNeededPools();
 		Assert.False(cPool.IsNeededPrizeAvailable());

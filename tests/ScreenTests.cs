@@ -161,7 +161,8 @@ public class ScreenTests
 			TweenPosition tween = cloud.GetComponent<TweenPosition>();
 			World.Wait(tween.delay + tween.duration - 0.5f);
 			Assert.InRange(cloud.localPosition.x, -470f, -400f);
-			World.Wait(0.5f);
+			// one frame more: the frames' float steps may end the tween a frame late
+			World.Wait(0.5f + Engine.FrameTime);
 			Assert.Equal(470f, cloud.localPosition.x);
 		}
 	}

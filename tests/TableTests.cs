@@ -71,6 +71,15 @@ public class TableTests
 		Assert.False(World.Fall("prize"));
 		Assert.Equal(1, cPrizeData.GetCountForPrizeWithColor(prefs.TableId, 3, 0));
 		Assert.NotNull(prize.GetComponent<PrizeFloatAway>());
+		// a premium coin's dollar comes double by its upgrade's chance (one in two at level 10)
+		cUpgradesData.GetUpgrade(UpgradeType.Chip, (int)gConstants.ChipType.Premium).upgradelevel = 10;
+		int dollars = prefs.Dollars;
+		for (int i = 0; i < 20; i++)
+		{
+			cSpawner.TableSpawn(Refs.coinTypePremium);
+			World.Fall("premiumCoin");
+		}
+		Assert.InRange(prefs.Dollars, dollars + 21, dollars + 39);
 	}
 
 	[Fact]
@@ -188,6 +197,7 @@ public class TableTests
 		cMasterPrefs.Instance.CurrentQuestCard = 61;
 		float speed = gSimulation.dozerSpeed, wait = gSimulation.limiterWaitTime;
 		cTableShields.LaunchShields();
+		cTableShields.LaunchShields();
 		Assert.True(cTable.isShieldRumble);
 		Assert.Equal(speed * 3, gSimulation.dozerSpeed);
 		Assert.True(Refs.dozerGlow.activeSelf);
@@ -195,6 +205,12 @@ public class TableTests
 		Assert.Equal(speed, gSimulation.dozerSpeed);
 		Assert.Equal(wait, gSimulation.limiterWaitTime);
 		Assert.False(cTable.isShieldRumble);
+		// the card revealed while the shields stand: they come down at the speed they went up at
+		cMasterPrefs.Instance.CurrentQuestCard = 60;
+		cTableShields.LaunchShields();
+		cMasterPrefs.Instance.CurrentQuestCard = 61;
+		cTableShields.DeactivateShields();
+		Assert.Equal(speed, gSimulation.dozerSpeed);
 	}
 
 	[Fact]
@@ -202,11 +218,23 @@ public class TableTests
 	{
 		Game.NewPlayer();
 		cMasterPrefs.Instance.CurrentQuestCard = 41;
+		Vector3 cannon = Refs.cannonLeftMesh.transform.localPosition;
 		cTable.DoEventPigme(3);
 		int umbrellas = PigmeUmbrella.umbrellaRemaining;
 		Assert.True(umbrellas > 0 && cTable.pigmyAmbush);
 		Assert.Equal(umbrellas, PigmeUmbrella.coinsLeft);
+		// the right pigmy's first umbrella flies at the table between the middle and its own side
+		Vector3 source = Refs.umbrellaRightSource.transform.position;
+		Rigidbody right = null;
+		for (int frames = 0; right == null && frames < 60; frames++)
+		{
+			World.Wait(Engine.FrameTime);
+			right = Object.FindObjectsOfType<Rigidbody>().FirstOrDefault(b => b.transform.position == source && b.velocity != Vector3.zero);
+		}
+		float x = source.x + right.velocity.x * (Refs.umbrellaMid.transform.position.z - source.z) / right.velocity.z;
+		Assert.InRange(x, Refs.umbrellaRightMax.transform.position.x, Refs.umbrellaMid.transform.position.x);
 		World.Wait(umbrellas * 2.2f + 0.5f);
+		Assert.Equal(cannon, Refs.cannonLeftMesh.transform.localPosition);
 		Assert.Equal(0, PigmeUmbrella.umbrellaRemaining);
 		Assert.Equal(0, PigmeUmbrella.coinsLeft);
 		Assert.False(cTable.pigmyAmbush);

@@ -11,6 +11,9 @@ public static class cPrizeData {
 
     public static int GetCountForPrizeWithColor(int tableId, int prizeId, int color) {
         var prizeSet = GetPrizeForTable(tableId, prizeId);
+        if (prizeSet == null) {
+            return 0;
+        }
         switch (color) {
             case 0:
                 return prizeSet.yellowCount;

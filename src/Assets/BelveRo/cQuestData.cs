@@ -302,7 +302,7 @@ public static class cQuestData {
             return 0;
         }
 
-        if (tierId < cMasterPrefs.Instance.CurrentQuestCard) {
+        if (tierId > cMasterPrefs.Instance.CurrentQuestCard) {
             var cellStates = new bool[TOTAL_CELLS_PER_CARD];
             for (int i = 0; i < TOTAL_CELLS_PER_CARD; i++) {
                 cellStates[i] = false;

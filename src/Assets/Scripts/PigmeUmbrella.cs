@@ -11,6 +11,8 @@ public class PigmeUmbrella : MonoBehaviour
 
     private static Vector3 leftOriginalPos = Vector3.zero;
     private static Vector3 rightOriginalPos = Vector3.zero;
+    private static Vector3 cannonLeftOriginalPos = Vector3.zero;
+    private static Vector3 cannonRightOriginalPos = Vector3.zero;
 
     private static Vector3 leftRecoilPos = new Vector3(12.92909f, -5.866361f, -11.61481f);
     private static Vector3 rightRecoilPos = new Vector3(-10.68366f, -4.584135f, -10.31056f);
@@ -52,6 +54,8 @@ public class PigmeUmbrella : MonoBehaviour
 
         leftOriginalPos = refs.pigmyMeshLeft.transform.localPosition;
         rightOriginalPos = refs.pigmyMeshRight.transform.localPosition;
+        cannonLeftOriginalPos = refs.cannonLeftMesh.transform.localPosition;
+        cannonRightOriginalPos = refs.cannonRightMesh.transform.localPosition;
         leftDummyBalls = refs.leftDummyBalls;
         rightDummyBalls = refs.rightDummyBalls;
     }
@@ -65,6 +69,8 @@ public class PigmeUmbrella : MonoBehaviour
 
         leftOriginalPos = refs.pigmyMeshLeft.transform.localPosition;
         rightOriginalPos = refs.pigmyMeshRight.transform.localPosition;
+        cannonLeftOriginalPos = refs.cannonLeftMesh.transform.localPosition;
+        cannonRightOriginalPos = refs.cannonRightMesh.transform.localPosition;
         leftDummyBalls = refs.leftDummyBalls;
         rightDummyBalls = refs.rightDummyBalls;
     }
@@ -75,11 +81,13 @@ public class PigmeUmbrella : MonoBehaviour
         {
             leftRecoiled = false;
             refs.pigmyMeshLeft.transform.localPosition = leftOriginalPos;
+            refs.cannonLeftMesh.transform.localPosition = cannonLeftOriginalPos;
         }
         if (rightRecoiled && Time.time - rightRecoilStamp > recoilDelay)
         {
             rightRecoiled = false;
             refs.pigmyMeshRight.transform.localPosition = rightOriginalPos;
+            refs.cannonRightMesh.transform.localPosition = cannonRightOriginalPos;
         }
         if (umbrellaRemaining > 0 && Time.time - fireStamp > fireDelay)
         {
@@ -188,12 +196,15 @@ public class PigmeUmbrella : MonoBehaviour
                     targetPoint.x = Random.Range(targetPoint.x, refs.umbrellaMid.transform.position.x);
                     umbrellaRight = (GameObject)Instantiate(refs.umbrellas[rightBallColorId], spawnPoint, Quaternion.Euler(-10, 0, 0));
                     velocity = (targetPoint - spawnPoint).normalized * 27;
+                    Destroy(umbrellaRight, 3.0f);
                 }
                 else
                 {
                     StartCoroutine(WaitAndPlayAnimationLeft());
                     shootLeft = false;
                     isRightUmbrellahActivated = false;
+                    targetPoint = refs.umbrellaRightMax.transform.position;
+                    targetPoint.x = Random.Range(targetPoint.x, refs.umbrellaMid.transform.position.x);
                     velocity = (targetPoint - spawnFirstTime).normalized * 27;
                     rightRecoilStamp = Time.time;
                     rightRecoiled = true;

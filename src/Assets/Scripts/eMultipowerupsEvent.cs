@@ -16,7 +16,7 @@ public class eMultipowerupsEvent : MonoBehaviour
     {
         if (cMultiPowerUpsEvent.Instance.remaingPowerupCount == 0)
         {
-            int rand = UnityEngine.Random.Range(2, 4);
+            int rand = UnityEngine.Random.Range(2, 5);
             cMultiPowerUpsEvent.Instance.remaingPowerupCount = rand;
             NGUITools.SetActive(CountLabel.gameObject, true);
             CountLabel.text = rand.ToString();

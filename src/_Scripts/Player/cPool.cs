@@ -38,7 +38,7 @@ public static class cPool
 	
     public static void InitializeNeededPool(int tableId)
     {
-        List<mPoolPrize> neededPool = neededPoolJungle;
+        List<mPoolPrize> neededPool = neededPoolOcean;
         if (tableId == (int)gConstants.TableLeagues.Jungle) neededPool = neededPoolJungle;
 
         neededPool.Clear();

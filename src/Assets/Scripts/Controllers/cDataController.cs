@@ -197,7 +197,7 @@ public static class cData
 	{
 		int level = cUpgradesData.GetUpgradeLevel(UpgradeType.Chip , (int)gConstants.ChipType.Premium);
 		string upgradeID = (int)gConstants.ChipType.Premium + "_" + level;
-		int dollarsFromPremiumCoin = (int)(gEconomy.upgradesChip[upgradeID].value1 );
+		float dollarsFromPremiumCoin = (gEconomy.upgradesChip[upgradeID].value1 );
 		
 		float chanceFor2x = (float) dollarsFromPremiumCoin;
 		float value = UnityEngine.Random.value;
@@ -335,7 +335,7 @@ public static class cData
 		
 		gTornadoSettings.initialize();
 		
-		int level = cUpgradesData.GetUpgradeLevel(UpgradeType.Karma , (int)gConstants.KarmaType.CoinCannon);
+		int level = cUpgradesData.GetUpgradeLevel(UpgradeType.Karma , cMasterTable.CONST_PROPERTY_TORNADO);
 		
 		return gTornadoSettings.tornadoList[(level)+type-1];
 	}

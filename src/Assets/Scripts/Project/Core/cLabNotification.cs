@@ -11,6 +11,7 @@ public static class cLabNotification
 	}
 
 	const float showTime = 3f;
+	static int shownCount;
 
 	public static void showOfferNotification(int amount, OfferType type)
 	{
@@ -34,7 +35,11 @@ public static class cLabNotification
 	static IEnumerator ShowNotification(GameObject notification)
 	{
 		NGUITools.SetActive(notification, true);
+		shownCount++;
 		yield return new WaitForSeconds(showTime);
-		NGUITools.SetActive(notification, false);
+		if (--shownCount == 0)
+		{
+			NGUITools.SetActive(notification, false);
+		}
 	}
 }

@@ -7,6 +7,7 @@ public static class cTableShields
     static float duration;
     static float stopStamp;
     static bool stopIt;
+    static bool dozerSpedUp;
     static float stopDuration = 2;
     static float dozerSpeedFactor = 3;
 
@@ -65,6 +66,7 @@ public static class cTableShields
         }
         duration = cData.GetTimeForCoinShield();
         launchStamp = Time.time;
+        stopIt = false;
 
         refs.shieldLeft1.SetActive(true);
         refs.shieldLeft2.SetActive(true);
@@ -94,10 +96,14 @@ public static class cTableShields
         if (cQuestData.IsQuestCardRevealed(61))
         {
             cTable.isShieldRumble = true;
-            gSimulation.dozerSpeed *= dozerSpeedFactor;
-            gSimulation.dozerSpeedFast *= dozerSpeedFactor;
-            gSimulation.dozerBackSpeed *= dozerSpeedFactor;
-            gSimulation.limiterWaitTime /= dozerSpeedFactor;
+            if (!dozerSpedUp)
+            {
+                gSimulation.dozerSpeed *= dozerSpeedFactor;
+                gSimulation.dozerSpeedFast *= dozerSpeedFactor;
+                gSimulation.dozerBackSpeed *= dozerSpeedFactor;
+                gSimulation.limiterWaitTime /= dozerSpeedFactor;
+            }
+            dozerSpedUp = true;
             NGUITools.SetActive(refs.dozerGlow, true);
             NGUITools.SetActive(refs.dozerGlow1, true);
             NGUITools.SetActive(refs.dozerGlow2, true);
@@ -137,8 +143,9 @@ public static class cTableShields
         stopIt = true;
         stopStamp = Time.time;
 
-        if (cQuestData.IsQuestCardRevealed(61))
+        if (dozerSpedUp)
         {
+            dozerSpedUp = false;
             gSimulation.dozerSpeed /= dozerSpeedFactor;
             gSimulation.dozerSpeedFast /= dozerSpeedFactor;
             gSimulation.dozerBackSpeed /= dozerSpeedFactor;

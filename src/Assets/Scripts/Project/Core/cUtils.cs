@@ -144,7 +144,7 @@ public static class cUtils
     public static int ConvertFromTimeToUnix(DateTime date)
     {
         DateTime start = new DateTime(1970, 1, 1, 0, 0, 0, 0);
-        TimeSpan diff = date.ToLocalTime() - start;
+        TimeSpan diff = date.ToUniversalTime() - start;
         return (int)Math.Floor(diff.TotalSeconds);
     }
 

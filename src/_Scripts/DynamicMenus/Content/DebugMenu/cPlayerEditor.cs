@@ -61,7 +61,7 @@ public static class cPlayerEditor
         refs.upgradeCage.text = "Cage = " + cUpgradesData.GetUpgradeLevel(UpgradeType.Karma, 1);
         refs.upgradeQuake.text = "Quake = " + cUpgradesData.GetUpgradeLevel(UpgradeType.Karma, 2);
         refs.upgradeDozer.text = "Dozer = " + cUpgradesData.GetUpgradeLevel(UpgradeType.Karma, 3);
-        refs.upgradeTornado.text = "Tornado = " + cUpgradesData.GetUpgradeLevel(UpgradeType.Karma, 4);
+        refs.upgradeTornado.text = "Tornado = " + cUpgradesData.GetUpgradeLevel(UpgradeType.Karma, 5);
         refs.upgradeCannon.text = "Cannon = " + cUpgradesData.GetUpgradeLevel(UpgradeType.Karma, 4);
 
         refs.upgradeRegen.text = "Regen = " + cUpgradesData.GetUpgradeLevel(UpgradeType.Special, 1);
