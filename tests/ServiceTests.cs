@@ -38,6 +38,9 @@ public class ServiceTests
 			Assert.Equal(ReportType(gConstants.ErrorCodes.NullReferenceCrash), server.errorReports.Last()["type"]);
 			string output = Output(() => World.Click("crashSubmit"));
 			Assert.Contains("[device] open URL: mailto:", output);
+			string url = output.Split('\n').Single(line => line.Contains("mailto:")).Trim().Substring("[device] open URL: ".Length);
+			Assert.Contains("boom", url);
+			Assert.DoesNotContain(" ", url);
 			Assert.Contains("application quits", output);
 		}
 	}
@@ -103,6 +106,7 @@ public class ServiceTests
 			Assert.True(mmAdsManager.getInstance().IsVideoAdsAvailable());
 			Assert.True(mmAdsManager.getInstance().mainTimeSpotSwitchOn);
 			Assert.True(mmSDKDelegate.getInstance().IsRatingUsEnable);
+			Assert.False(mmAdsManager.getInstance().IsInterstitialAdsReady());
 			int coins = cMasterPrefs.Instance.Coins;
 			GameObject.Find("Services").SendMessage("GiveReward");
 			Assert.Equal(coins + cFreeShop.kVideoSeenCoinsReward, cMasterPrefs.Instance.Coins);
@@ -111,6 +115,7 @@ public class ServiceTests
 
 	[Theory]
 	[InlineData(AdsOn, true)]
+	[InlineData("ads_switch,1\r\nmain_time_splash_switch,1\r\n", true)]
 	[InlineData("ads_switch,0\nsplash_switch,1\n", false)]
 	[InlineData("ads_switch,1", false)]
 	public void OnlineSettingsPerStore(string settings, bool videoAds)
@@ -154,5 +159,10 @@ public class ServiceTests
 		DateTime time = new DateTime(2020, 5, 17, 8, 30, 0, DateTimeKind.Utc);
 		Assert.Equal(time, cUtils.ConvertFromUnixToTime((long)cNotifications.ConvertToUnixTimestamp(time)));
 		Assert.Equal(time, cUtils.ConvertFromUnixToTime((int)cNotifications.ConvertToUnixTimestamp(time)));
+		string zone = Environment.GetEnvironmentVariable("TZ");
+		Environment.SetEnvironmentVariable("TZ", "Asia/Shanghai");
+		TimeZoneInfo.ClearCachedData();
+		try { Assert.Equal(time, cUtils.ConvertFromUnixToTime(cUtils.ConvertFromTimeToUnix(time))); }
+		finally { Environment.SetEnvironmentVariable("TZ", zone); TimeZoneInfo.ClearCachedData(); }
 	}
 }

@@ -101,10 +101,10 @@ public static class cLeaderboards
 			if (achievements[id] < steps)
 			{
 				achievements[id]++;
-				if (achievements[id] == steps && PlayGameServices.isSignedIn())
-				{
-					PlayGameServices.unlockAchievement("achievement_" + id);
-				}
+			}
+			if (achievements[id] == steps && PlayGameServices.isSignedIn())
+			{
+				PlayGameServices.unlockAchievement("achievement_" + id);
 			}
 		}
 		cMasterPrefs.Instance.Achievements = achievements;

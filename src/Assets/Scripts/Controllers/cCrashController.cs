@@ -70,7 +70,7 @@ public class cCrashController
 		link = link.Replace("_Version_",version);
 		link = link.Replace("_Platform_",platform);
 		link = link.Replace("_DID_", DID);
-		link = link.Replace("_CALLSTACK_",wholeCrashLog);
+		link = link.Replace("_CALLSTACK_",WWW.EscapeURL(wholeCrashLog));
 		// optional
 		link = link.Replace("_Level_","Level%3A%20"+cMasterPrefs.Instance.Level);
 		

@@ -72,10 +72,10 @@ public class UmengDelegate : MonoBehaviour
             string[] linestr = json.Split('\n');  //按换行符拆分
             foreach (string line in linestr)  //逐行遍历txt文本.
             {
-                string[] strarr = line.Split(',');// strarr第一个数值就是key，第二个数值就是对应的值.
+                string[] strarr = line.TrimEnd('\r').Split(',');// strarr第一个数值就是key，第二个数值就是对应的值.
                 if (strarr.Length > 1 && strarr[0].Length != 0)
                 {
-                    dic.Add(strarr[0], strarr[1]);
+                    dic[strarr[0]] = strarr[1];
                 }
             }
         }

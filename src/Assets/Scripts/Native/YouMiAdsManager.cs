@@ -18,7 +18,7 @@ public class YouMiAdsManager : MonoBehaviour
 
     void Awake() {
         _instance = this;
-        if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer)
+        if (Application.platform == RuntimePlatform.Android)
         {
             if (agent == null)
             {
@@ -34,7 +34,10 @@ public class YouMiAdsManager : MonoBehaviour
 
     public void ShowVideo()
     {
-        ymInstance.Call("showVideo");
+        if (ymInstance != null)
+        {
+            ymInstance.Call("showVideo");
+        }
     }
 
     public bool IsAdsAvilable()
@@ -44,7 +47,7 @@ public class YouMiAdsManager : MonoBehaviour
 
     public bool IsYoumiAvilable()
     {
-        return ymInstance.Call<bool>("isAvaliable");
+        return ymInstance != null && ymInstance.Call<bool>("isAvaliable");
     }
     public bool IsintegralWallAvilable()
     {
@@ -58,14 +61,14 @@ public class YouMiAdsManager : MonoBehaviour
 
     public bool IsSplashAvilable()
     {
-        return mmAdsManager.getInstance().menuSpotSwitchOn && IsYoumiAvilable();
+        return IsYoumiAvilable();
     }
 
     public void showSplashView()
     {
         if (cMasterPrefs.Instance.Level > 2)
         {
-            if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer)
+            if (Application.platform == RuntimePlatform.Android)
             {
                 if (mmPlatformManager.getInstance().IsStoreAdsSwitchOn())
                 {
@@ -77,7 +80,7 @@ public class YouMiAdsManager : MonoBehaviour
 
     public void showIntegralWall()
     {
-        if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer)
+        if (Application.platform == RuntimePlatform.Android)
         {
             ymInstance.Call("showIntegralWall");
         }

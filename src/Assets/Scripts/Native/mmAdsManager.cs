@@ -164,8 +164,7 @@ public class mmAdsManager : MonoBehaviour {
     //插屏广告准备完成
     public bool IsInterstitialAdsReady()
     {
-        YouMiAdsManager.getInstance().showSplashView();
-        return true;
+        return YouMiAdsManager.getInstance().IsSplashAvilable();
     }
 
     //视频广告是否准备好

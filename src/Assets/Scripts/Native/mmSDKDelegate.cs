@@ -23,6 +23,9 @@ public class mmSDKDelegate
 		{
 			return "editor";
 		}
-		return new AndroidJavaClass("com.raldetro.zombie.mmSDKDelegate").CallStatic<string>("getStoreId");
+		using (AndroidJavaClass store = new AndroidJavaClass("com.raldetro.zombie.mmSDKDelegate"))
+		{
+			return store.CallStatic<string>("getStoreId");
+		}
 	}
 }

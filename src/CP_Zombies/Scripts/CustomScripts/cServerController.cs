@@ -87,11 +87,11 @@ public class cServerController : Singleton<cServerController>
 	{
 		currentRequest = www;
 		yield return www;
+		isSetServerStateInProgress = false;
 		if (currentRequest == null) {
 			yield break;
 		}
 		currentRequest = null;
-		isSetServerStateInProgress = false;
 		if (www.error == null) {
 			SetServerStateCallbackSuccess(www, queryType);
 		} else {
@@ -349,11 +349,11 @@ public class cServerController : Singleton<cServerController>
 	{
 		currentRequest = www;
 		yield return www;
+		isSetDeviceTokenInProgress = false;
 		if (currentRequest == null) {
 			yield break;
 		}
 		currentRequest = null;
-		isSetDeviceTokenInProgress = false;
 		if (www.error == null) {
 			SetDeviceTokenCallbackSuccess(www, deviceToken);
 		} else {
