@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 2, 15-21, 28, 33, 34: regen and limiter, the event dialogs, sale offers, tutorial arrows, screens,
+/// <summary>Regen and limiter, the event dialogs, sale offers, tutorial arrows, screens,
 /// the karma button and potion; the HUD's rules.</summary>
 public class HudTests
 {

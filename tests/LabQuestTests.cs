@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 7, 9 and 27: the coin lab, the quests and their fireworks.</summary>
+/// <summary>The coin lab, the quests and their fireworks.</summary>
 public class LabQuestTests
 {
 	static int YellowCount(mRecipe recipe) { return cPrizeData.GetCountForPrizeWithColor(cMasterPrefs.Instance.TableId, recipe.prize1, 0); }

@@ -5,7 +5,7 @@ using System.Xml.Serialization;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 6, 8, 10, 21 and 22: the save, karma per table, upgrade rules, prizes and pools, tutorial steps, the old save.</summary>
+/// <summary>The save, karma per table, upgrade rules, prizes and pools, tutorial steps, the old save.</summary>
 public class SaveTests
 {
 	const int Main = cMasterPrefs.TABLE_ID_MAIN;

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 11, 12, 13, 32: slot machine, options, player editor, grand wheel clouds.</summary>
+/// <summary>Slot machine, options, player editor, grand wheel clouds.</summary>
 public class ScreenTests
 {
 	[Fact]

@@ -5,7 +5,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 23, 24, 25, 30, 31: crash handling, game server, ads and online settings, leaderboards, utilities.</summary>
+/// <summary>Crash handling, game server, ads and online settings, leaderboards, utilities.</summary>
 public class ServiceTests
 {
 	const string AdsOn = "ads_switch,1\nmain_time_splash_switch,1\nenable_rating_us,1\n";

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 3, 4, 5, 14, 26 and 29: the coin table, its collectors, powers, dev spawner and audio.</summary>
+/// <summary>The coin table, its collectors, powers, dev spawner and audio.</summary>
 public class TableTests
 {
 	static pInactiveReferences Refs { get { return cSpawner.coinRefData; } }
