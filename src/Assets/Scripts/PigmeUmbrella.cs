@@ -109,10 +109,10 @@ public class PigmeUmbrella : MonoBehaviour
     
     public void PigmyKarmaEnded()
     {
-        float percent = Mathf.Min(100, cTableCurrentKarmas.GetKarmaFillForTable(1));
+        float percent = Mathf.Min(100, cTableCurrentKarmas.GetKarmaFillForTable(cMasterPrefs.TABLE_ID_JUNGLE));
         if (cTable.IsJungleTable() && percent >= gEconomy.generalSettings.minKarma)
         {
-            if (cTableCurrentKarmas.GetKarmaTypeForTable(1) == 7)
+            if (cTableCurrentKarmas.GetKarmaTypeForTable(cMasterPrefs.TABLE_ID_JUNGLE) == cMasterTable.CONST_PROPERTY_PIGME)
             {
                 ActivePigme();
             }
@@ -352,7 +352,7 @@ public class PigmeUmbrella : MonoBehaviour
     public static void ActivateEventPigmeUmbrella(int level)
     {
         ActivatePigmeUmbrella();
-        string keyVal = 7 + "_" + level;
+        string keyVal = cMasterTable.CONST_PROPERTY_PIGME + "_" + level;
         umbrellaRemaining = (int)gEconomy.upgradesKarma[keyVal].value1;
         isActivated = true;
         UpdateBallColor(true);

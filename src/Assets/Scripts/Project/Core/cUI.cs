@@ -201,8 +201,8 @@ public static class cUI
         {
             switch (cMasterPrefs.Instance.TableId)
             {
-                case 0: Application.LoadLevel(Scenes.SceneMain.ToString()); break;
-                case 1: Application.LoadLevel(Scenes.SceneJungle.ToString()); break;
+                case cMasterPrefs.TABLE_ID_MAIN: Application.LoadLevel(Scenes.SceneMain.ToString()); break;
+                case cMasterPrefs.TABLE_ID_JUNGLE: Application.LoadLevel(Scenes.SceneJungle.ToString()); break;
             }
             gSimulation.mainSceneUnloaded = false;
         }
