@@ -46,7 +46,7 @@ public static class cPool
         int currentCard = cQuestData.GetCurrentQuestCardInProgressId(tableId);
 
         bool isAllCardsRevealed = currentCard == -1;
-        UpdateVariable(tableId, isAllCardsRevealed);
+        SetAllCardsRevealed(tableId, isAllCardsRevealed);
 
         if(!isAllCardsRevealed)
         {
@@ -67,7 +67,7 @@ public static class cPool
         }
     }
 
-    private static void UpdateVariable(int tableId, bool allRevealed)
+    private static void SetAllCardsRevealed(int tableId, bool allRevealed)
     {
         if(tableId == (int)gConstants.TableLeagues.Ocean)
         {
@@ -301,11 +301,11 @@ public static class cPool
     /// </summary>
     private static mPoolPrize GetPrizeFromAllQuestPools()
     {
-        List<mPoolPrize> NotNeededPool = cTable.IsOceanTable() ? allQuestPoolOcean : allQuestPoolJungle;
+        List<mPoolPrize> allQuestPool = cTable.IsOceanTable() ? allQuestPoolOcean : allQuestPoolJungle;
 
-        int randomIndex = UnityEngine.Random.Range(0, NotNeededPool.Count);
+        int randomIndex = UnityEngine.Random.Range(0, allQuestPool.Count);
 
-        return NotNeededPool[randomIndex];
+        return allQuestPool[randomIndex];
     }
     
 	public static mPoolPrize GetRandomPrizeFromAllPrizes()

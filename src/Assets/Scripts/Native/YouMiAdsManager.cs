@@ -102,10 +102,10 @@ public class YouMiAdsManager : MonoBehaviour
 
     public void clearPoints(string param)
     {
-        int equalsCount = int.Parse(param);
-        if (equalsCount > 0)
+        int points = int.Parse(param);
+        if (points > 0)
         {
-            cLabNotification.showOfferNotification(equalsCount, cLabNotification.OfferType.coins);
+            cLabNotification.showOfferNotification(points, cLabNotification.OfferType.coins);
         }
     }
 }
