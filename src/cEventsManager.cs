@@ -81,7 +81,7 @@ public static class cEventsManager
 	
 	public static bool IsEventSaleValid()
 	{
-		return !(EventType.eNone == GetActiveSaleEvent());
+		return EventType.eNone != GetActiveSaleEvent();
 	}
 	
 	public static DateTime GetActiveSaleEndDate()
@@ -137,7 +137,7 @@ public static class cEventsManager
 
 	public static bool isEventValid()
 	{
-		return !(EventType.eNone == GetActiveEvent());
+		return EventType.eNone != GetActiveEvent();
 	}
 	
 	//! Returns an active offers if is on else returns "EventType.eNone".

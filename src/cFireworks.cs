@@ -75,12 +75,12 @@ public static class cFireworks {
 				if(isQuestFireWork)
 				{
 					location    = new Vector3(Random.Range(-1.8f, 1.8f), Random.Range(-3.5f, 1.4f), -1.5f);
-					GameObject explosion	= Object.Instantiate(explosions[Random.Range(0, explosions.Length)], location, Quaternion.Euler(0, 0, 0)) as GameObject;;
+					GameObject explosion	= Object.Instantiate(explosions[Random.Range(0, explosions.Length)], location, Quaternion.Euler(0, 0, 0)) as GameObject;
 				}
 				else if(isSlotFireWork)
 				{
 					location    = new Vector3(Random.Range(-0.5f, 0.7f), Random.Range(-0.9f, 0.5f), -1.5f);
-					GameObject explosion	= Object.Instantiate(explosions[Random.Range(0, explosions.Length)], location, Quaternion.Euler(0, 0, 0)) as GameObject;;
+					GameObject explosion	= Object.Instantiate(explosions[Random.Range(0, explosions.Length)], location, Quaternion.Euler(0, 0, 0)) as GameObject;
 				}
 				else
 				{

@@ -10,12 +10,12 @@ public static class cTutorialData {
 
     public static void MarkTutorialStepComplete(TutorialSteps stepId) {
         if (IsTutorialStepInComplete(stepId)) {
-            cMasterPrefs.Instance.TutorialInfo |= 1 << ((int)stepId & 31);
+            cMasterPrefs.Instance.TutorialInfo |= 1 << (int)stepId;
         }
     }
 
     private static bool IsTutorialStepComplete(TutorialSteps stepId) {
-        return !((cMasterPrefs.Instance.TutorialInfo & (1 << (int)stepId)) == 0);
+        return (cMasterPrefs.Instance.TutorialInfo & (1 << (int)stepId)) != 0;
     }
 
     private static bool IsTutorialStepInComplete(TutorialSteps stepId) {

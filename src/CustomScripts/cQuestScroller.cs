@@ -40,22 +40,22 @@ public class cQuestScroller : MonoBehaviour
     void Start()
     {
         int currentQuest = cMasterPrefs.Instance.CurrentQuestCard;
-        if (currentQuest > 70)
+        if (currentQuest > cQuestData.MAX_QUEST)
         {
             currentQuest = 6;
         }
         else
         {
-            bool pow = false;
+            bool isLastCardOfTab = false;
             if (currentQuest % 10 == 0)
             {
-                pow = true;
+                isLastCardOfTab = true;
             }
 
             currentQuest = currentQuest / 10;
 
 
-            if (pow)
+            if (isLastCardOfTab)
             {
                 currentQuest--;
             }

@@ -84,9 +84,9 @@ public static class cPrizeData {
 
     private static bool IsPrizeRequiredForQuest(int questId, int prizeId, int PrizeColor) {
         for (int i = 0; i < gEconomy.questCardsList[questId].questCells; i++) {
-            bool isUnLocked = cQuestData.IsQuestCellLocked(questId, i);
-            if (isUnLocked) {
-                mQuestCell cell = (mQuestCell)gEconomy.questCardsList[questId].cellsList[i];
+            bool isLocked = cQuestData.IsQuestCellLocked(questId, i);
+            if (isLocked) {
+                mQuestCell cell = gEconomy.questCardsList[questId].cellsList[i];
                 if (cell.type == QuestPartType.Prize && prizeId == cell.prizeId && PrizeColor == cell.prizeColor) {
                     return true;
                 }

@@ -22,10 +22,8 @@ public static class cQuestData {
     private static int questCardSpiritState = CARD_DATA_NOT_LOADED;
 
     public static void UnlockQuestCell(int tierId, int cellId) {
-        int currentTierState = 0;
         if (tierId == cMasterPrefs.Instance.CurrentQuestCard) {
-            currentTierState = GetIntWithBitSet(GetCurrentTierQuestData(tierId), cellId);
-            cMasterPrefs.Instance.currentQuestCardState = currentTierState;
+            cMasterPrefs.Instance.currentQuestCardState = GetIntWithBitSet(GetCurrentTierQuestData(tierId), cellId);
 
             CalculateCardStateForCurrentQuest(tierId, cMasterPrefs.Instance.currentQuestCardState);
             cQuest.RefresCellUnLockedLabel(tierId);
@@ -127,7 +125,7 @@ public static class cQuestData {
     public static bool IsQuestCellReadyToUnlock(int tierId, int cellId) {
         mQuestCard questCard = gEconomy.questCardsList[tierId];
         int readyQuestCellCount = 0;
-        mQuestCell cell = (mQuestCell)questCard.cellsList[cellId];
+        mQuestCell cell = questCard.cellsList[cellId];
         bool isAlreadyUnLocked = IsQuestCellUnLocked(tierId, cellId);
         if (isAlreadyUnLocked) {
             return false;
@@ -234,12 +232,12 @@ public static class cQuestData {
     * ===================================================================================
     */
 
-    private static int GetIntWithBitSet(int cardTier, int cellId) {
-        return cardTier |= 1 << (cellId & 31);
+    private static int GetIntWithBitSet(int cardState, int cellId) {
+        return cardState | (1 << cellId);
     }
 
-    private static bool IsBitSet(int cardTier, int cellId) {
-        return !((cardTier & (1 << cellId)) == 0);
+    private static bool IsBitSet(int cardState, int cellId) {
+        return (cardState & (1 << cellId)) != 0;
     }
 
     public static int GetNumberOfSetBits(int number) {
@@ -266,7 +264,7 @@ public static class cQuestData {
         int cardState = 0;
         for (int i = 0; i < TOTAL_CELLS_PER_CARD; i++) {
             if (cellStates[i]) {
-                cardState |= 1 << (i & 31);
+                cardState |= 1 << i;
             }
         }
 
@@ -287,7 +285,7 @@ public static class cQuestData {
             int cardState = 0;
             for (int i = 0; i < TOTAL_CELLS_PER_CARD; i++) {
                 if (cellStates[i]) {
-                    cardState |= 1 << (i & 31);
+                    cardState |= 1 << i;
                 }
             }
 
@@ -311,7 +309,7 @@ public static class cQuestData {
             int cardState = 0;
             for (int i = 0; i < TOTAL_CELLS_PER_CARD; i++) {
                 if (cellStates[i]) {
-                    cardState |= 1 << (i & 31);
+                    cardState |= 1 << i;
                 }
             }
 

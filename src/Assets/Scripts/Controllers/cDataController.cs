@@ -105,7 +105,7 @@ public static class cData
             nextLevelXPThreshold = (float)cMasterPrefs.Instance.XP + (gEconomy.levels[cMasterPrefs.Instance.Level].exp-gEconomy.levels[cMasterPrefs.Instance.Level - 1].exp);
         }
 		
-		return Mathf.Max (0.05f, (float)(cMasterPrefs.Instance.XP - prevLevelXPThreshold) / (float)(nextLevelXPThreshold - prevLevelXPThreshold));
+		return Mathf.Max (0.05f, (cMasterPrefs.Instance.XP - prevLevelXPThreshold) / (nextLevelXPThreshold - prevLevelXPThreshold));
 			
 	}
 	
@@ -197,9 +197,7 @@ public static class cData
 	{
 		int level = cUpgradesData.GetUpgradeLevel(UpgradeType.Chip , (int)gConstants.ChipType.Premium);
 		string upgradeID = (int)gConstants.ChipType.Premium + "_" + level;
-		float dollarsFromPremiumCoin = (gEconomy.upgradesChip[upgradeID].value1 );
-		
-		float chanceFor2x = (float) dollarsFromPremiumCoin;
+		float chanceFor2x = (gEconomy.upgradesChip[upgradeID].value1 );
 		float value = UnityEngine.Random.value;
 		int result = 0;
 		if(value < chanceFor2x)
@@ -476,9 +474,9 @@ public static class cData
 		return result;
 	}
 	
-	public static mRecipe GetRecipeForKarmaUpgrade(int coinId, int level)
+	public static mRecipe GetRecipeForKarmaUpgrade(int karmaId, int level)
 	{	
-		string upgradeID = coinId + "_" + level;
+		string upgradeID = karmaId + "_" + level;
 		
 		mRecipe result = new mRecipe();
 		
@@ -492,9 +490,9 @@ public static class cData
 		return result;
     }
 
-	public static mRecipe GetRecipeForSpecialUpgrade(int coinId, int level)
+	public static mRecipe GetRecipeForSpecialUpgrade(int specialId, int level)
 	{	
-		string upgradeID = coinId + "_" + level;
+		string upgradeID = specialId + "_" + level;
 		
 		mRecipe result = new mRecipe();
 		

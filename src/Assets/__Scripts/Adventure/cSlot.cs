@@ -240,7 +240,7 @@ public static class cSlot
 				isWin = true;
 
 				slotRefs.winPrizeCountLabel.text = ( 2000 * betFactor )+ "X";
-				slotRefs.WinPrizeLabel.text = Localization.Get("KEY_SLOT_COINS");;
+				slotRefs.WinPrizeLabel.text = Localization.Get("KEY_SLOT_COINS");
 				
 				UpdateWinningStates((2000 * betFactor), PrizeType.Coins);
 				currentPrizeType = PrizeType.Coins;
@@ -248,7 +248,7 @@ public static class cSlot
 				isWin = true;
 
 				slotRefs.winPrizeCountLabel.text = ( 5 * betFactor )+ "X";
-				slotRefs.WinPrizeLabel.text = Localization.Get("KEY_SLOT_KARMA_POTIONS");;
+				slotRefs.WinPrizeLabel.text = Localization.Get("KEY_SLOT_KARMA_POTIONS");
 
 				UpdateWinningStates((5 * betFactor), PrizeType.potions);
 				currentPrizeType = PrizeType.potions ;
@@ -256,7 +256,7 @@ public static class cSlot
 				isWin = true;
 				cAudio.PlaySound(cAudio.Sound.slotWinHigh);
 				slotRefs.winPrizeCountLabel.text = ( 5 * betFactor ) + "X";
-				slotRefs.WinPrizeLabel.text = Localization.Get("KEY_SLOT_DIAMOND");;
+				slotRefs.WinPrizeLabel.text = Localization.Get("KEY_SLOT_DIAMOND");
 				
 				UpdateWinningStates((5 * betFactor) , PrizeType.diamonds);
 				NGUITools.SetActive(slotRefs.winningSlotAnimation_1, true);
@@ -265,13 +265,13 @@ public static class cSlot
 			} else if(prizeSlot1Name == kTagBar) { // BAR
 				isWin = true;
 				slotRefs.winPrizeCountLabel.text = ( 500 * betFactor )+ "X";
-				slotRefs.WinPrizeLabel.text = Localization.Get("KEY_SLOT_PARTY_BUCK");;
+				slotRefs.WinPrizeLabel.text = Localization.Get("KEY_SLOT_PARTY_BUCK");
 				UpdateWinningStates((500 * betFactor), PrizeType.bucks);
 				currentPrizeType = PrizeType.bucks;
 			} else if(prizeSlot1Name == kTagSeven) { // SEVEN
 				isWin = true;
 				slotRefs.winPrizeCountLabel.text = ( 10000 * betFactor )+ "X";
-				slotRefs.WinPrizeLabel.text = Localization.Get("KEY_SLOT_COINS");;
+				slotRefs.WinPrizeLabel.text = Localization.Get("KEY_SLOT_COINS");
 				UpdateWinningStates((10000 * betFactor), PrizeType.Coins);
 				currentPrizeType = PrizeType.Coins;
 			}
@@ -289,7 +289,7 @@ public static class cSlot
 				cAudio.PlaySound(cAudio.Sound.slotWinHigh);
 
 				slotRefs.winPrizeCountLabel.text = ( 1 * betFactor ) +"X";
-				slotRefs.WinPrizeLabel.text = Localization.Get("KEY_SLOT_DIAMOND");;
+				slotRefs.WinPrizeLabel.text = Localization.Get("KEY_SLOT_DIAMOND");
 
 				UpdateWinningStates(( 1 * betFactor ), PrizeType.diamonds);
 				NGUITools.SetActive(slotRefs.winningSlotAnimation_1, true);
@@ -302,7 +302,7 @@ public static class cSlot
 				cAudio.PlaySound(cAudio.Sound.slotWinHigh);
 
 				slotRefs.winPrizeCountLabel.text = ( 3 * betFactor )+ "X";
-				slotRefs.WinPrizeLabel.text = Localization.Get("KEY_SLOT_SPIN_TOKENS");;
+				slotRefs.WinPrizeLabel.text = Localization.Get("KEY_SLOT_SPIN_TOKENS");
 
 				UpdateWinningStates(( 3 * betFactor ) , PrizeType.spinTokens);
 				NGUITools.SetActive(slotRefs.winningSlotAnimation_1, true);
@@ -315,7 +315,7 @@ public static class cSlot
 				cAudio.PlaySound(cAudio.Sound.slotWinHigh);
 
 				slotRefs.winPrizeCountLabel.text = ( 1 * betFactor )+ "X";
-				slotRefs.WinPrizeLabel.text = Localization.Get("KEY_SLOT_DIAMOND");;
+				slotRefs.WinPrizeLabel.text = Localization.Get("KEY_SLOT_DIAMOND");
 
 				UpdateWinningStates(( 1 * betFactor ), PrizeType.diamonds);
 				NGUITools.SetActive(slotRefs.winningSlotAnimation_1, true);
@@ -328,7 +328,7 @@ public static class cSlot
 				cAudio.PlaySound(cAudio.Sound.slotWinHigh);
 
 				slotRefs.winPrizeCountLabel.text = ( 3 * betFactor )+ "X";
-				slotRefs.WinPrizeLabel.text = Localization.Get("KEY_SLOT_SPIN_TOKENS");;
+				slotRefs.WinPrizeLabel.text = Localization.Get("KEY_SLOT_SPIN_TOKENS");
 
 				UpdateWinningStates(( 3 * betFactor ), PrizeType.spinTokens);
 				NGUITools.SetActive(slotRefs.winningSlotAnimation_1, true);
@@ -341,7 +341,7 @@ public static class cSlot
 				cAudio.PlaySound(cAudio.Sound.slotWinHigh);
 
 				slotRefs.winPrizeCountLabel.text = ( 1 * betFactor ) + "X";
-				slotRefs.WinPrizeLabel.text = Localization.Get("KEY_SLOT_DIAMOND");;
+				slotRefs.WinPrizeLabel.text = Localization.Get("KEY_SLOT_DIAMOND");
 
 				UpdateWinningStates(( 1 * betFactor ) , PrizeType.diamonds);
 				NGUITools.SetActive(slotRefs.winningSlotAnimation_2, true);
@@ -354,7 +354,7 @@ public static class cSlot
 				cAudio.PlaySound(cAudio.Sound.slotWinHigh);
 
 				slotRefs.winPrizeCountLabel.text = ( 3 * betFactor ) + "X";
-				slotRefs.WinPrizeLabel.text = Localization.Get("KEY_SLOT_SPIN_TOKENS");;
+				slotRefs.WinPrizeLabel.text = Localization.Get("KEY_SLOT_SPIN_TOKENS");
 
 				UpdateWinningStates(( 3 * betFactor ), PrizeType.spinTokens);
 				NGUITools.SetActive(slotRefs.winningSlotAnimation_2, true);
@@ -368,7 +368,7 @@ public static class cSlot
 			
 				if(prizeSlot1Name == kTagGrapes || prizeSlot2Name == kTagGrapes || prizeSlot3Name == kTagGrapes) {
 					slotRefs.winPrizeCountLabel.text = ( 25 * betFactor ) + "X";
-					slotRefs.WinPrizeLabel.text = Localization.Get("KEY_SLOT_COINS");;
+					slotRefs.WinPrizeLabel.text = Localization.Get("KEY_SLOT_COINS");
 				
 					UpdateWinningStates(( 25 * betFactor ), PrizeType.Coins);
 

@@ -15,13 +15,13 @@ public static class cMasterPrefsConverter {
         if (oldTableItems == null) {
             return null;
         }
-        List<mTableItemState> gtItemStates = new List<mTableItemState>();
+        List<mTableItemState> itemStates = new List<mTableItemState>();
         foreach (mTableItem oldTableItem in oldTableItems) {
-            mTableItemState gtItem = new mTableItemState();
-            gtItem.Populate(oldTableItem);
-            gtItemStates.Add(gtItem);
+            mTableItemState itemState = new mTableItemState();
+            itemState.Populate(oldTableItem);
+            itemStates.Add(itemState);
         }
-        return gtItemStates;
+        return itemStates;
     }
 
     public static Dictionary<int, mPrizeSet> GetConvertedPrizes(int tableId) {
@@ -161,7 +161,7 @@ public static class cMasterPrefsConverter {
     }
 
     public static int GetConvertedQuestCardState(int tierId) {
-        if (tierId < 0 || tierId > 70) {
+        if (tierId < 0 || tierId > cQuestData.MAX_QUEST) {
             return 0;
         }
         int questCardIndex = tierId - 1;
@@ -169,7 +169,7 @@ public static class cMasterPrefsConverter {
         int newCardState = 0;
         for (int i = 0; i < 12; i++) {
             if (oldCardCells[i]) {
-                newCardState |= 1 << (i & 31);
+                newCardState |= 1 << i;
             }
         }
 
@@ -178,7 +178,7 @@ public static class cMasterPrefsConverter {
 
     public static Dictionary<int, int> InitializeAchievements() {
         Dictionary<int, int> achievements = new Dictionary<int, int>();
-        for (int i = 0; i < 0x28; i++) {
+        for (int i = 0; i < 40; i++) {
             achievements.Add(i, 0);
         }
         return achievements;
